@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
-using Encore;
-using PlayingStyleEditorClassLibrary;
-using LibProject;
 
 namespace AccompClassLibrary
 {

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
-using Encore;
-using PlayingStyleEditorClassLibrary;
 
 namespace AccompClassLibrary
 {

@@ -1,5 +1,4 @@
 using LabeledEnumAttributeClassLibrary;
-using PlayingStyleEditorClassLibrary;
 
 namespace AccompClassLibrary
 {

@@ -9,29 +9,16 @@ using System.Drawing;
 using UserExceptionClassLibrary;
 using FormExClassLibrary;
 using ChildFormClassLibrary;
-using FormFindClassLibrary;
-using FormReplaceClassLibrary;
 using FormConfirmSaveClassLibrary;
-using FormHelpClassLibrary;
 using FormCreateFileWizardClassLibrary;
 using ConfigClassLibrary;
 using FileHistoryClassLibrary;
-using FormReleaseNoteClassLibrary;
-using FormLicenseClassLibrary;
-using FormVersionInformationClassLibrary;
 using FormYesNoWarningMsgOfFreeVersionClassLibrary;
-using FormCopyrightClassLibrary;
 using FormUserRegistrationClassLibrary;
-using FormOptionClassLibrary;
-using ComClassLibrary;
 using ItemObjectClassLibrary;
-using ColorTextBoxClassLibrary;
 using FormCreateScriptClassLibrary;
-using MidiClassLibrary;
 using DeltaTimeComboBoxClassLibrary;
 using MiddleCComboBoxClassLibrary;
-using SmfClassLibrary;
-using MidiPlayerEditorFormClassLibrary;
 
 namespace MainFormClassLibrary
 {

@@ -99,40 +99,6 @@ namespace MainFormClassLibrary
 
         #region プロパティ
 
-        /// <summary>
-        /// MDIウィンドウ
-        /// </summary>
-        private System.Windows.Forms.MdiClient MdiClient
-        {
-            // This getter can add a control to the form as a side effect, so the first read is not
-            // a plain lookup. Every later read returns whatever control sits at index 0.
-            get
-            {
-                // Any count above zero is taken to mean the client area already exists. The getter
-                // does not look for an MdiClient at other indices.
-                if(Controls.Count > 0)
-                {
-                    // Rule: the first entry of Controls must be the MdiClient. If any other
-                    // control sits at index 0, this cast throws InvalidCastException. Calling
-                    // BringToFront on another control, or inserting a control ahead of the client,
-                    // moves that control to index 0.
-                    return (System.Windows.Forms.MdiClient)Controls[0];
-                }
-                else
-                {
-                    // Only reached when Controls is empty. The new client becomes the only
-                    // control, so the next read finds it at index 0 and does not create a second
-                    // one.
-                    System.Windows.Forms.MdiClient MdiClient = new System.Windows.Forms.MdiClient();
-                    // The new client must be added before returning. Otherwise every read would
-                    // build a fresh client, and handlers attached to one instance would never see
-                    // children placed in another.
-                    Controls.Add(MdiClient);
-
-                    return MdiClient;
-                }
-            }
-        }
 
         #endregion
 
@@ -495,21 +461,6 @@ namespace MainFormClassLibrary
         /// </summary>
         private PrintPreviewRange m_PrintPreviewRange;
 
-        /// <summary>
-        /// プレビュー印刷の選択範囲
-        /// </summary>
-        public enum PrintPreviewRange
-        {
-            /// <summary>
-            /// 全範囲
-            /// </summary>
-            All,
-
-            /// <summary>
-            /// 選択範囲
-            /// </summary>
-            Selection
-        }
 
         #endregion
 

@@ -1,0 +1,2 @@
+// Parallel test runs crash libgdiplus under Mono now and then.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
