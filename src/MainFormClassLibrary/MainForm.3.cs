@@ -92,6 +92,15 @@ namespace MainFormClassLibrary
 
         } // コンストラクター
 
+        /// <summary>
+        /// コンストラクター
+        /// </summary>
+        /// <param name="strArgs">コマンドライン引数 ( 起動時に開くファイル名 )</param>
+        public MainForm( string[] strArgs ) : this()
+        {
+            m_strArgs = strArgs;
+        } // コンストラクター
+
         #region プロパティ
 
         /// <summary>

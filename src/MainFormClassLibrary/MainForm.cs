@@ -41,6 +41,11 @@ namespace MainFormClassLibrary
         /// </summary>
         private int m_nFileNumber;
 
+        /// <summary>
+        /// コマンドライン引数 ( 起動時に開くファイル名 )
+        /// </summary>
+        private string[] m_strArgs;
+
         //--------------------------------------------------
         // ダイアログ
         //--------------------------------------------------
