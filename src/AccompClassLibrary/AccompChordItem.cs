@@ -13,8 +13,8 @@ namespace AccompClassLibrary
         #region 伴奏パターン
         /// <summary>
         /// 伴奏パターンの中の、同じ音長と音の役割で鳴らす音符の組です。
-        /// <para>位置と音長は 16 分音符単位、オクターブはコードのルート音を置く音域からのずれです。
-        /// オクターブがマイナスのルート音はベース音（分数コードはその指定音）になります。</para>
+        /// <para>位置と音長は 16 分音符単位、オクターブはコードのルート音を置く音域（ChordPlay2.Range）からのずれです。
+        /// オクターブがマイナスのルート音はベース音（ルート音の１オクターブ下、オンコードはその指定音）になります。</para>
         /// </summary>
         private class AccompHit
         {
@@ -63,19 +63,19 @@ namespace AccompClassLibrary
             new AccompChordItem("ポップス",
                 new AccompPattern("8ビート",
                     new AccompHit(new int[] { 0, 8 }, 8, -1, ChordNoteType.Root),
-                    new AccompHit(new int[] { 0, 2, 4, 6, 8, 10, 12, 14 }, 2, 0, ChordNoteType.Root, ChordNoteType.Third, ChordNoteType.Fifth)),
+                    new AccompHit(new int[] { 0, 2, 4, 6, 8, 10, 12, 14 }, 2, 1, ChordNoteType.Root, ChordNoteType.Third, ChordNoteType.Fifth)),
                 new AccompPattern("4ビート",
                     new AccompHit(new int[] { 0, 4, 8, 12 }, 4, -1, ChordNoteType.Root),
-                    new AccompHit(new int[] { 0, 4, 8, 12 }, 4, 0, ChordNoteType.Root, ChordNoteType.Third, ChordNoteType.Fifth, ChordNoteType.Seventh))),
+                    new AccompHit(new int[] { 0, 4, 8, 12 }, 4, 1, ChordNoteType.Root, ChordNoteType.Third, ChordNoteType.Fifth, ChordNoteType.Seventh))),
             new AccompChordItem("バラード",
                 new AccompPattern("アルペジオ",
                     new AccompHit(new int[] { 0 }, 16, -1, ChordNoteType.Root),
-                    new AccompHit(new int[] { 0, 8 }, 2, 0, ChordNoteType.Root),
-                    new AccompHit(new int[] { 2, 6, 10, 14 }, 2, 0, ChordNoteType.Fifth),
-                    new AccompHit(new int[] { 4, 12 }, 2, 1, ChordNoteType.Third)),
+                    new AccompHit(new int[] { 0, 8 }, 2, 1, ChordNoteType.Root),
+                    new AccompHit(new int[] { 2, 6, 10, 14 }, 2, 1, ChordNoteType.Fifth),
+                    new AccompHit(new int[] { 4, 12 }, 2, 2, ChordNoteType.Third)),
                 new AccompPattern("ホールド",
                     new AccompHit(new int[] { 0 }, 16, -1, ChordNoteType.Root),
-                    new AccompHit(new int[] { 0 }, 16, 0, ChordNoteType.Root, ChordNoteType.Third, ChordNoteType.Fifth, ChordNoteType.Sixth, ChordNoteType.Seventh))),
+                    new AccompHit(new int[] { 0 }, 16, 1, ChordNoteType.Root, ChordNoteType.Third, ChordNoteType.Fifth, ChordNoteType.Sixth, ChordNoteType.Seventh))),
         };
         #endregion
 

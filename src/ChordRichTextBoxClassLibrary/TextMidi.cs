@@ -1,5 +1,6 @@
 namespace ChordRichTextBoxClassLibrary
 {
+    using AccompClassLibrary;
     using ChordClassLibrary;
     using MiddleCComboBoxClassLibrary;
     using MidiPlayExClassLibrary;
@@ -7,6 +8,7 @@ namespace ChordRichTextBoxClassLibrary
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Globalization;
+    using System.Linq;
     using System.Windows.Forms;
 
     /// <summary>
@@ -58,7 +60,7 @@ namespace ChordRichTextBoxClassLibrary
         /// <summary>
         /// SMF 作成時のコードの音域（ChordPlay2.Range の既定値と同じ）
         /// </summary>
-        private const int DefaultRange = 60;
+        private const int DefaultRange = 48;
 
         private static readonly string[] NoteNames = { "C", "D", "E", "F", "G", "A", "B" };
         private static readonly string[] JapaneseNoteNames = { "ド", "レ", "ミ", "ファ", "ソ", "ラ", "シ" };
@@ -212,7 +214,7 @@ namespace ChordRichTextBoxClassLibrary
         /// <param name="hWnd">再生時に選択メッセージを送るウィンドウ</param>
         /// <param name="nTrackNo">単語のあるトラックのトラック番号</param>
         /// <param name="nTranspose">移調する半音数</param>
-        /// <param name="nRange">コードの音域（最低音のノート番号）</param>
+        /// <param name="nRange">コードの音域（ルート音を置くオクターブの最低音のノート番号、ChordPlay2.Range）</param>
         /// <param name="currentPlayText">記述中の再生データ（なければ EmptyPlayText）。テキストの最後の再生データは、単語が尽きた時にここに残ります。</param>
         /// <param name="playText">この単語が続きでなかったため記述を終えた再生データ（なければ EmptyPlayText）。完結していない時は記述が不正です。</param>
         /// <param name="strErrorMsg">エラーメッセージ</param>
@@ -361,7 +363,8 @@ namespace ChordRichTextBoxClassLibrary
 
         /// <summary>
         /// コード名のノートオン（構成音を同時に発音）を作成します。
-        /// <para>ルート音を音域（Range のノート番号から１オクターブ）に置き、ほかの構成音をその上に重ねます。</para>
+        /// <para>ルート音を音域（Range のノート番号から１オクターブ）に置き、ほかの構成音をその上に重ね、
+        /// オンコードのベース音はその下のオクターブに置きます。</para>
         /// </summary>
         private static int CreateChordNoteOnText(AnalysisParams analysisParams, string strWord, int nStart, IntPtr hWnd, int nChannel, int nTranspose, out PlayNoteOnText playNoteOnText, out string strErrorMsg)
         {
@@ -374,35 +377,29 @@ namespace ChordRichTextBoxClassLibrary
                 return -1;
             }
 
+            // As ChordPlay2 voices a chord: the root in the octave from Range up, the other tones
+            // (semitones above the root, 0 for none) over it, the on-bass in the octave below.
             int nRoot = analysisParams.Range + Modulo(chord.Root + nTranspose - analysisParams.Range, 12);
-            int[] nIntervals = { chord.Root, chord.Second, chord.Third, chord.Fourth, chord.Fifth, chord.Sixth, chord.Seventh, chord.Ninth, chord.Eleventh, chord.Thirteenth };
+            int nBass = chord.IsBase ? analysisParams.Range - 12 + Modulo(chord.Base + nTranspose - analysisParams.Range, 12) : nRoot - 12;
             List<int> noteNos = new List<int>();
-            foreach (int nInterval in nIntervals)
+            if (chord.IsBase) noteNos.Add(nBass);
+            noteNos.Add(nRoot);
+            foreach (int nInterval in new int[] { chord.Second, chord.Third, chord.Fourth, chord.Fifth, chord.Sixth, chord.Seventh, chord.Ninth, chord.Eleventh, chord.Thirteenth })
             {
-                if (nInterval < 0) continue;
-                noteNos.Add(nRoot + Modulo(nInterval - chord.Root, 12));
+                if (nInterval > 0) noteNos.Add(nRoot + nInterval);
             }
-            int nBass = nRoot - 12;
-            if (chord.IsBase)
+            if (noteNos.Exists(nNoteNo => (nNoteNo < 0) || (nNoteNo > 127)))
             {
-                nBass = nRoot - 12 - Modulo(chord.Root - chord.Base, 12);
-                noteNos.Insert(0, nBass);
-            }
-            foreach (int nNoteNo in noteNos)
-            {
-                if ((nNoteNo < 0) || (nNoteNo > 127))
-                {
-                    strErrorMsg = "コードが MIDI の音域（ノート番号 0 ～ 127）を超えています。";
-                    return -1;
-                }
+                strErrorMsg = "コードが MIDI の音域（ノート番号 0 ～ 127）を超えています。";
+                return -1;
             }
 
-            playNoteOnText = new PlayNoteOnText(hWnd, nStart, strWord.Length, nChannel, noteNos.ToArray(), analysisParams.Velocity);
+            playNoteOnText = new PlayNoteOnText(hWnd, nStart, strWord.Length, nChannel, noteNos.Distinct().OrderBy(nNoteNo => nNoteNo).ToArray(), analysisParams.Velocity);
             // The accompaniment reads the chord tones by role, in AccompClassLibrary.ChordNoteType
-            // order (Unknown, Root, Third, Fifth, Sixth, Seventh).
-            int[] nRoles = { -1, chord.Root, chord.Third, chord.Fifth, chord.Sixth, chord.Seventh };
-            playNoteOnText.ChordNoteNos = new int[nRoles.Length];
-            for (int i = 0; i < nRoles.Length; i++) playNoteOnText.ChordNoteNos[i] = (nRoles[i] < 0) ? -1 : nRoot + Modulo(nRoles[i] - chord.Root, 12);
+            // order (Unknown, Root, Third, Fifth, Sixth, Seventh); -1 is a tone the chord lacks.
+            int[] nIntervals = { -1, 0, chord.Third, chord.Fifth, chord.Sixth, chord.Seventh };
+            playNoteOnText.ChordNoteNos = new int[nIntervals.Length];
+            for (int i = 0; i < nIntervals.Length; i++) playNoteOnText.ChordNoteNos[i] = ((i == (int)ChordNoteType.Root) || (nIntervals[i] > 0)) ? nRoot + nIntervals[i] : -1;
             playNoteOnText.BassNoteNo = nBass;
             return 1;
         }
