@@ -111,7 +111,7 @@ namespace Project.Tests
             string strSmfName = Path.GetTempFileName();
             using (FormEx form = new FormEx())
             {
-                ChordRichTextBox chordRichTextBox = CreateDocument(form, "Tempo = 150\nKey = -1\nTrack1\nTone = 25\nC4 480 B4 240 ド5 240 F#3 480\nTrack2\nVelocity = 80 PedOn\nG3 960\nTrack1\nR 480 A 480\n");
+                ChordRichTextBox chordRichTextBox = CreateDocument(form, "Tempo = 150\nKey = -1\nTrack1\nTone = 25\nC4 480 B4 240 C5 240 F#3 480\nTrack2\nVelocity = 80 PedOn\nG3 960\nTrack1\nR 480 A 480\n");
                 CreateSmfWorkCompletedEventArgs completed = null;
                 form.MdiChildCreateSmfWorkCompleted += (sender, e) => completed = e;
 
