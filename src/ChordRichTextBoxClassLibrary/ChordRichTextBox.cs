@@ -9,7 +9,6 @@ namespace ChordRichTextBoxClassLibrary
     using KeyBoardImageClassLibrary;
     using MidiPlayExClassLibrary;
     using MultiMediaTimerClassLibrary;
-    using MusicalNoteClassLibrary;
     using MiddleCComboBoxClassLibrary;
     using RichEdit32ApiClassLibrary;
     using StandardClassLibrary;
