@@ -113,19 +113,22 @@ namespace ChordRichTextBoxClassLibrary
             try
             {
                 m_FormEx = (FormEx)m_ChordRichTextBox.FindForm();
-                m_CreateSmfWorkArgs = new CreateSmfWorkArgs();
-                m_CreateSmfWorkArgs.Title = strTitle;
-                m_CreateSmfWorkArgs.SmfName = strSmfName;
-                m_CreateSmfWorkArgs.Text = m_ChordRichTextBox.Text;
-                m_CreateSmfWorkArgs.MusicalTime = musicalTime;
-                m_CreateSmfWorkArgs.AccompChordItem = accompChordItemCreator;
-                m_CreateSmfWorkArgs.TimeBase = (ushort)timeBase;
-                m_CreateSmfWorkArgs.MiddleC = middleC;
-                m_CreateSmfWorkArgs.Transpose = nTranspose;
-                m_CreateSmfWorkArgs.ArrangeStyle = strArrangeStyle;
+                CreateSmfWorkArgs args = new CreateSmfWorkArgs();
+                args.Title = strTitle;
+                args.SmfName = strSmfName;
+                args.Text = m_ChordRichTextBox.Text;
+                args.MusicalTime = musicalTime;
+                args.AccompChordItem = accompChordItemCreator;
+                args.TimeBase = (ushort)timeBase;
+                args.MiddleC = middleC;
+                args.Transpose = nTranspose;
+                args.ArrangeStyle = strArrangeStyle;
 
                 m_FormEx.OnMdiChildClearOutputText(EventArgs.Empty);
-                m_CreateSmfWorker.RunWorkerAsync(m_CreateSmfWorkArgs);
+                m_CreateSmfWorker.RunWorkerAsync(args);
+                // Set only once the worker has started: a refused second call leaves the running
+                // work's title and style for its completion.
+                m_CreateSmfWorkArgs = args;
             }
             catch (Exception e)
             {
