@@ -5,7 +5,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -27,6 +26,7 @@ namespace RichEdit32ApiClassLibrary
         public const uint CFM_FACE = 0x20000000;
 
         private const float TwipsPerPoint = 20.0f;
+        private const float TwipsPerPageUnit = 14.4f;  //ページの単位（1/100 インチ）あたりの twip
         #endregion
 
         #region 構造体
@@ -76,7 +76,7 @@ namespace RichEdit32ApiClassLibrary
         }
 
         /// <summary>
-        /// １行に並べる文字列（ページ上の位置は行の左端からの twip）。
+        /// １行に並べる文字列（位置は行の左端からのページの単位）。
         /// </summary>
         private class LinePiece
         {
@@ -98,7 +98,7 @@ namespace RichEdit32ApiClassLibrary
             if ((richTextBox == null) || (msg != User32Api.EM_SETCHARFORMAT)) return 0;
 
             int nSelectionStart = richTextBox.SelectionStart;
-            int nSelectionLength = richTextBox.SelectionLength;
+            int nSelectionLength = richTextBox.SelectedText.Length;  //Mono の SelectionLength は改行を２文字と数える
             if (nSelectionLength == 0)
             {
                 richTextBox.SelectionFont = CreateFont(richTextBox.SelectionFont, lParam);  //入力位置の書式
@@ -146,22 +146,21 @@ namespace RichEdit32ApiClassLibrary
             string strText = richTextBox.Text;
             int nEnd = ((formatRange.chrg.cpMax < 0) || (formatRange.chrg.cpMax > strText.Length)) ? strText.Length : formatRange.chrg.cpMax;
             int nSelectionStart = richTextBox.SelectionStart;
-            int nSelectionLength = richTextBox.SelectionLength;
+            int nSelectionLength = richTextBox.SelectedText.Length;  //Mono の SelectionLength は改行を２文字と数える
 
             // Mono では、印刷の Graphics の hdc から同じ Graphics が返る（その時は破棄しない）。
+            // 座標はページの単位（1/100 インチ）で、libgdiplus は PageUnit を文字列の描画に使わないため変えない。
             Graphics graphics = Graphics.FromHdc(formatRange.hdc);
             IntPtr hdcOfGraphics = graphics.GetHdc();
             graphics.ReleaseHdc(hdcOfGraphics);
-            GraphicsState graphicsState = graphics.Save();
             StringFormat stringFormat = (StringFormat)StringFormat.GenericTypographic.Clone();
             stringFormat.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoWrap;
             try
             {
-                graphics.PageUnit = GraphicsUnit.Point;
-                graphics.PageScale = 1.0f / TwipsPerPoint;  //座標の単位を twip にする
-
-                float fWidth = formatRange.rc.Right - formatRange.rc.Left;
-                float fY = formatRange.rc.Top;
+                float fLeft = formatRange.rc.Left / TwipsPerPageUnit;
+                float fWidth = (formatRange.rc.Right - formatRange.rc.Left) / TwipsPerPageUnit;
+                float fBottom = formatRange.rc.Bottom / TwipsPerPageUnit;
+                float fY = formatRange.rc.Top / TwipsPerPageUnit;
                 bool fFirstLine = true;
                 int nLineStart = formatRange.chrg.cpMin;
                 List<LinePiece> linePieces = new List<LinePiece>();
@@ -170,11 +169,11 @@ namespace RichEdit32ApiClassLibrary
                 // 並べた行がページに収まれば描画して次の行へ進む。収まらない時は false を返す。
                 Func<int, TextRun, bool> endLine = (nNextLineStart, newLineTextRun) =>
                 {
-                    IEnumerable<TextRun> textRuns = linePieces.Select(linePiece => linePiece.m_TextRun);
-                    if (newLineTextRun != null) textRuns = textRuns.Concat(new TextRun[] { newLineTextRun });
-                    float fAscent = textRuns.Max(textRun => GetAscent(textRun.m_Font));
-                    float fHeight = fAscent + textRuns.Max(textRun => GetLineSpacing(textRun.m_Font) - GetAscent(textRun.m_Font));
-                    if (!fFirstLine && (fY + fHeight > formatRange.rc.Bottom)) return false;
+                    IEnumerable<Font> fonts = linePieces.Select(linePiece => linePiece.m_TextRun.m_Font);
+                    if (newLineTextRun != null) fonts = fonts.Concat(new Font[] { newLineTextRun.m_Font });
+                    float fAscent = fonts.Max(font => GetAscent(graphics, font));
+                    float fHeight = fAscent + fonts.Max(font => font.GetHeight(graphics) - GetAscent(graphics, font));
+                    if (!fFirstLine && (fY + fHeight > fBottom)) return false;
                     if (fRender)
                     {
                         foreach (LinePiece linePiece in linePieces)
@@ -182,7 +181,7 @@ namespace RichEdit32ApiClassLibrary
                             Color color = linePiece.m_TextRun.m_Color.IsEmpty ? richTextBox.ForeColor : linePiece.m_TextRun.m_Color;
                             using (SolidBrush brush = new SolidBrush(color))
                             {
-                                graphics.DrawString(linePiece.m_strText, linePiece.m_TextRun.m_Font, brush, formatRange.rc.Left + linePiece.m_fX, fY + fAscent - GetAscent(linePiece.m_TextRun.m_Font), stringFormat);
+                                graphics.DrawString(linePiece.m_strText, linePiece.m_TextRun.m_Font, brush, fLeft + linePiece.m_fX, fY + fAscent - GetAscent(graphics, linePiece.m_TextRun.m_Font), stringFormat);
                             }
                         }
                     }
@@ -236,7 +235,6 @@ namespace RichEdit32ApiClassLibrary
             }
             finally
             {
-                graphics.Restore(graphicsState);
                 if (hdcOfGraphics == formatRange.hdc) GC.SuppressFinalize(graphics);
                 else graphics.Dispose();
                 stringFormat.Dispose();
@@ -256,56 +254,41 @@ namespace RichEdit32ApiClassLibrary
         }
 
         /// <summary>
-        /// フォントのアセント（twip）を返します。
+        /// フォントのアセント（ページの単位）を返します。
         /// </summary>
-        private static float GetAscent(Font font)
+        private static float GetAscent(Graphics graphics, Font font)
         {
-            return font.FontFamily.GetCellAscent(font.Style) * font.SizeInPoints * TwipsPerPoint / font.FontFamily.GetEmHeight(font.Style);
-        }
-
-        /// <summary>
-        /// フォントの行の高さ（twip）を返します。
-        /// </summary>
-        private static float GetLineSpacing(Font font)
-        {
-            return font.FontFamily.GetLineSpacing(font.Style) * font.SizeInPoints * TwipsPerPoint / font.FontFamily.GetEmHeight(font.Style);
+            return font.GetHeight(graphics) * font.FontFamily.GetCellAscent(font.Style) / font.FontFamily.GetLineSpacing(font.Style);
         }
         #endregion
 
         #region 書式の並び
         /// <summary>
-        /// [nStart, nEnd) の文字を、フォントと色が同じ並びに分けて返します（選択範囲を変えながら調べます）。
+        /// [nStart, nEnd) の文字を、フォントと色が同じ並びに分けて返します。
+        /// Mono の SelectionFont は複数の文字の選択では書式の違いを見落とすため、１文字ずつ選択して調べます。
         /// </summary>
         private static IEnumerable<TextRun> GetTextRuns(RichTextBox richTextBox, string strText, int nStart, int nEnd)
         {
             int nRunStart = nStart;
             while (nRunStart < nEnd)
             {
-                int nLineEnd = strText.IndexOf('\n', nRunStart);
-                if (nLineEnd == nRunStart) nLineEnd++;  //改行文字
-                else if ((nLineEnd < 0) || (nLineEnd > nEnd)) nLineEnd = nEnd;
-
                 TextRun textRun = new TextRun();
                 textRun.m_nStart = nRunStart;
                 richTextBox.Select(nRunStart, 1);
                 textRun.m_Font = richTextBox.SelectionFont;
                 textRun.m_Color = richTextBox.SelectionColor;
-                // 同じ書式の範囲を倍々に広げ、違う書式に当たったら広げ幅を半分にする
-                int nLength = 1;
-                for (int nStep = 1; (nStep > 0) && (nRunStart + nLength < nLineEnd);)
+                int nRunEnd = nRunStart + 1;
+                if (strText[nRunStart] != '\n')
                 {
-                    int nAdd = Math.Min(nStep, nLineEnd - nRunStart - nLength);
-                    richTextBox.Select(nRunStart, nLength + nAdd);
-                    if (textRun.m_Font.Equals(richTextBox.SelectionFont) && (textRun.m_Color == richTextBox.SelectionColor))
+                    for (; (nRunEnd < nEnd) && (strText[nRunEnd] != '\n'); nRunEnd++)
                     {
-                        nLength += nAdd;
-                        nStep *= 2;
+                        richTextBox.Select(nRunEnd, 1);
+                        if (!textRun.m_Font.Equals(richTextBox.SelectionFont) || (textRun.m_Color != richTextBox.SelectionColor)) break;
                     }
-                    else nStep /= 2;
                 }
-                textRun.m_nLength = nLength;
+                textRun.m_nLength = nRunEnd - nRunStart;
                 yield return textRun;
-                nRunStart += nLength;
+                nRunStart = nRunEnd;
             }
         }
         #endregion

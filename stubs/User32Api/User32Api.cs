@@ -56,7 +56,7 @@ namespace User32ApiClassLibrary
                     return new IntPtr(1);
                 case EM_SETSCROLLPOS:
                     int nSelectionStart = richTextBox.SelectionStart;
-                    int nSelectionLength = richTextBox.SelectionLength;
+                    int nSelectionLength = richTextBox.SelectedText.Length;  //Mono の SelectionLength は改行を２文字と数える
                     // 末尾から上へスクロールして、その文字の行を表示の先頭にする
                     richTextBox.Select(richTextBox.TextLength, 0);
                     richTextBox.ScrollToCaret();

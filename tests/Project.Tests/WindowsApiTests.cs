@@ -1,0 +1,83 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using ChordRichTextBoxClassLibrary;
+using Xunit;
+
+namespace Project.Tests
+{
+    public class WindowsApiTests
+    {
+        private static ChordRichTextBox CreateShownChordRichTextBox(Form form, string strText)
+        {
+            ChordRichTextBox chordRichTextBox = new ChordRichTextBox();
+            chordRichTextBox.Dock = DockStyle.Fill;
+            form.Controls.Add(chordRichTextBox);
+            form.Show();
+            // The text starts with an empty line and the caret stays on it: on Mono, OnTextChanged recolours the caret's
+            // line by setting SelectedRtf, which raises TextChanged again without end when that line has text.
+            chordRichTextBox.Text = "\n" + strText;
+            return chordRichTextBox;
+        }
+
+        // The bold button on a selection of two fonts (SelectionFont is null): EM_SETCHARFORMAT with CFM_BOLD
+        // makes every character bold and keeps each run's face, size and italic.
+        [Fact]
+        public void SetSelectionFontBoldSetsBoldOnAMixedSelection()
+        {
+            using (Form form = new Form())
+            {
+                ChordRichTextBox chordRichTextBox = CreateShownChordRichTextBox(form, "Am7 G/B C");
+                chordRichTextBox.Select(1, 4);
+                chordRichTextBox.SelectionFont = new Font("DejaVu Serif", 14, FontStyle.Italic);
+                chordRichTextBox.Select(5, 5);
+                chordRichTextBox.SelectionFont = new Font("DejaVu Sans", 10, FontStyle.Regular);
+                chordRichTextBox.Select(3, 5);
+
+                Assert.Equal(1, chordRichTextBox.SetSelectionFontBold(true));
+
+                Assert.Equal(new[] { 3, 5 }, new[] { chordRichTextBox.SelectionStart, chordRichTextBox.SelectionLength });
+                Font[] fonts = Enumerable.Range(1, 9).Select(i => { chordRichTextBox.Select(i, 1); return chordRichTextBox.SelectionFont; }).ToArray();
+                Assert.Equal(new[] { false, false, true, true, true, true, true, false, false }, fonts.Select(font => font.Bold));
+                Assert.All(fonts.Take(4), font => Assert.Equal(new object[] { "DejaVu Serif", 14f, true }, new object[] { font.Name, font.SizeInPoints, font.Italic }));
+                Assert.All(fonts.Skip(4), font => Assert.Equal(new object[] { "DejaVu Sans", 10f, false }, new object[] { font.Name, font.SizeInPoints, font.Italic }));
+            }
+        }
+
+        // MainForm.PrintDocument_PrintPage's loop over ChordRichTextBox.PrintPage (EM_FORMATRANGE): each page starts
+        // where the last one stopped, at the start of a line, has ink on it, and the last page ends the text.
+        [Fact]
+        public void PrintingATextLongerThanOnePagePrintsEveryCharacterOnce()
+        {
+            using (Form form = new Form())
+            using (Bitmap page = new Bitmap(850, 1100))
+            using (Graphics graphics = Graphics.FromImage(page))
+            {
+                StringBuilder text = new StringBuilder();
+                for (int i = 1; i <= 120; i++) text.Append(string.Format("{0} Am7 G/B C F#m7-5 Bb", i)).Append('\n');
+                ChordRichTextBox chordRichTextBox = CreateShownChordRichTextBox(form, text.ToString());
+                PrintPageEventArgs e = new PrintPageEventArgs(graphics, new Rectangle(50, 100, 750, 900), new Rectangle(0, 0, 850, 1100), null);
+
+                int nPrintStart = 0;
+                int nPrintEnd = chordRichTextBox.TextLength - 1;  // as MainForm.PrintDocument_BeginPrint sets it
+                int nPages = 0;
+                while (nPrintStart <= nPrintEnd)
+                {
+                    graphics.Clear(Color.White);
+                    int nNextStart = chordRichTextBox.PrintPage(nPrintStart, nPrintEnd + 1, e, true);
+                    Assert.Equal(nNextStart, chordRichTextBox.PrintPage(nPrintStart, nPrintEnd + 1, e, false));
+                    Assert.True(nNextStart > nPrintStart);
+                    Assert.Equal('\n', chordRichTextBox.Text[nNextStart - 1]);
+                    Assert.Contains(Enumerable.Range(0, 40 * 300), n => page.GetPixel(40 + n % 300, 90 + n / 300).R < 128);
+                    nPrintStart = nNextStart;
+                    nPages++;
+                }
+                Assert.Equal(nPrintEnd + 1, nPrintStart);
+                Assert.True(nPages > 1);
+            }
+        }
+    }
+}
