@@ -34,7 +34,7 @@ namespace Project.Tests
             ChordPlay2 chordPlay = new ChordPlay2(ref midiPlayEx);
             chordPlay.GmProgram = GmProgram.AcousticGuitarNylon;
             chordPlay.MilliSeconds = 50;
-            chordPlay.MilliSecondsOfEachSoundInArpeggio = 100;
+            chordPlay.MilliSecondsOfEachSoundInArpeggio = 200;
             chordPlay.Velocity = 100;
             chordPlay.Range = 48;
             WinmmApi.ClearSentMessages();
