@@ -1747,7 +1747,12 @@ namespace ChordRichTextBoxClassLibrary
                 Select(nSyntaxHighLightLineStart, strSyntaxHighLightLine.Length);
 
                 //テンポラリー RichTextBox のテキストをコントールに反映する
+                // The write-back itself raises TextChanged under Mono; with m_fOnTextChanged off it
+                // is not recoloured again, which would recurse without end.
+                bool fOnTextChanged = m_fOnTextChanged;
+                m_fOnTextChanged = false;
                 SelectedRtf = m_TempRichTextBox.SelectedRtf;
+                m_fOnTextChanged = fOnTextChanged;
             }
             
             return nKeywords;
