@@ -23,6 +23,11 @@ namespace FormScoreInputClassLibrary
         /// </summary>
         private static readonly int[] PitchOffsets = { 0, 2, 4, 5, 7, 9, 11 };
 
+        /// <summary>
+        /// 音の高さのボタンの表示。
+        /// </summary>
+        private static readonly string[] PitchNames = { "ド", "レ", "ミ", "ファ", "ソ", "ラ", "シ" };
+
         private MidiPlayEx m_MidiPlayEx;                    //!< MidiPlayEx クラス（MainForm と共有）
         private ChildForm m_TargetChildForm;                //!< 対象の子フォーム
         private bool m_fChanged;                            //!< 意味のある変更を加えたかどうかのフラグ
@@ -470,7 +475,7 @@ namespace FormScoreInputClassLibrary
                 this.m_aPitchButton[i].Name = "m_PitchButton" + i;
                 this.m_aPitchButton[i].Size = new System.Drawing.Size(46, 30);
                 this.m_aPitchButton[i].TabIndex = i;
-                this.m_aPitchButton[i].Text = ScoreText.NoteNames[PitchOffsets[i]];
+                this.m_aPitchButton[i].Text = PitchNames[i];
                 this.m_aPitchButton[i].UseVisualStyleBackColor = true;
                 this.m_aPitchButton[i].Click += new System.EventHandler(this.PitchButton_Click);
                 this.m_GroupBoxPitch.Controls.Add(this.m_aPitchButton[i]);

@@ -7,20 +7,21 @@ namespace FormScoreInputClassLibrary
 {
     /// <summary>
     /// 楽譜入力とキーボード入力が挿入する音符のテキスト（TextMidi が読む形式）を作ります。
-    /// 音符は「音名＋オクターブ番号 長さ」（例：ミ4 480）、休符は「休符語 長さ」です。
+    /// 音符は「音名＋オクターブ番号 長さ」（例：E4 480）、休符は「R 長さ」です。
     /// 長さはティック数、オクターブ番号はミドルC（ノート番号 60）を MiddleC の番号とする数え方です。
+    /// 音名は英字で書きます（Mono の RichTextBox は、RTF を経由すると日本語の文字を壊すため）。
     /// </summary>
     public static class ScoreText
     {
         /// <summary>
-        /// 半音ごとの音名（ド から シ まで）。
+        /// 半音ごとの音名（C（ド）から B（シ）まで）。
         /// </summary>
-        public static readonly string[] NoteNames = { "ド", "ド#", "レ", "レ#", "ミ", "ファ", "ファ#", "ソ", "ソ#", "ラ", "ラ#", "シ" };
+        public static readonly string[] NoteNames = { "C", "C#", "D", "D#", "E", "F", "F#", "G", "G#", "A", "A#", "B" };
 
         /// <summary>
         /// 休符の語。
         /// </summary>
-        public const string RestName = "休符";
+        public const string RestName = "R";
 
         /// <summary>
         /// 音符の長さの名前。インデックス i の長さは、全音符の 2 の i 乗分の 1 です。
@@ -46,7 +47,7 @@ namespace FormScoreInputClassLibrary
         }
 
         /// <summary>
-        /// 音符のテキスト。例：ノート番号 64、長さ 480、MiddleC.C4 なら "ミ4 480"。
+        /// 音符のテキスト。例：ノート番号 64、長さ 480、MiddleC.C4 なら "E4 480"。
         /// </summary>
         public static string MakeNoteText(int nNoteNo, int nLength, MiddleC middleC)
         {
@@ -54,7 +55,7 @@ namespace FormScoreInputClassLibrary
         }
 
         /// <summary>
-        /// 休符のテキスト。例："休符 480"。
+        /// 休符のテキスト。例："R 480"。
         /// </summary>
         public static string MakeRestText(int nLength)
         {

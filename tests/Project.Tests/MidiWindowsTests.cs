@@ -67,20 +67,27 @@ namespace Project.Tests
         [Fact]
         public void PlayerPlaysTheNotesOfAnSmfWrittenByTextMidiInOrder()
         {
-            string strSmfName = Path.Combine(Path.GetTempPath(), "MidiWindowsTests.mid");
-            FormEx host = new FormEx();
-            ChordRichTextBox box = new ChordRichTextBox();
-            host.Controls.Add(box);
-            box.Text = "Tempo = 480" + Environment.NewLine + "Track1" + Environment.NewLine + "ド4 120 ミ4 120 ソ4 120";
-            bool fCompleted = false;
-            TextMidi textMidi = new TextMidi(box, (sender, e) => fCompleted = true);
-            Assert.True(textMidi.CreateSmf("Test", strSmfName, MusicalTime.QuadrupleTime, String.Empty, null, TimeBase.TimeBase480, MiddleC.C4, 0) >= 0);
-            WaitUntil(() => fCompleted);
+            // As MainForm does it: the document writes the SMF, and its completion opens it in the player.
+            string strSmfName = Path.GetTempFileName();
+            using (FormEx document = new FormEx())
+            {
+                ChordRichTextBox box = new ChordRichTextBox();
+                document.Controls.Add(box);
+                document.Show();
+                box.Text = "Tempo = 480\nTrack1\nC4 120 E4 120 G4 120\n";
+                CreateSmfWorkCompletedEventArgs completed = null;
+                document.MdiChildCreateSmfWorkCompleted += (sender, e) => completed = e;
+                Assert.Equal(1, box.CreateSmf("Song", strSmfName, MusicalTime.QuadrupleTime, String.Empty, AccompChordItem.ArrangeStyles[0], TimeBase.TimeBase480, MiddleC.C4, 0));
+                WaitUntil(() => completed != null);
 
-            MidiPlayEx midiPlayEx = new MidiPlayEx();
-            MidiPlayerForm player = new MidiPlayerForm(ref midiPlayEx);
-            player.OpenSmf("Test", strSmfName);
-            Assert.Equal(new[] { 60, 64, 67 }, Play(player));
+                MidiPlayEx midiPlayEx = new MidiPlayEx();
+                SaveSmfDialog saveSmfDialog = new SaveSmfDialog();
+                using (MidiPlayerParentForm parent = new MidiPlayerParentForm(ref midiPlayEx, ref saveSmfDialog))
+                {
+                    parent.Show(document, completed.SmfNames[0]);
+                    Assert.Equal(new[] { 60, 64, 67 }, Play((MidiPlayerForm)parent.Controls.Find("MidiPlayerForm", true)[0]));
+                }
+            }
             File.Delete(strSmfName);
         }
 
@@ -108,7 +115,7 @@ namespace Project.Tests
         public void ScorePaletteInsertsTheNoteTextAtTheCaretAndSoundsIt()
         {
             ChildForm document = new ChildForm();
-            document.BodyText = "Track1 ド4 480";
+            document.BodyText = "Track1 C4 480";
             document.SelectionStart = document.TextLength;
             MidiPlayEx midiPlayEx = new MidiPlayEx();
             FormScoreInput palette = new FormScoreInput(ref midiPlayEx);
@@ -117,14 +124,14 @@ namespace Project.Tests
             WinmmApi.ClearSentMessages();
 
             buttonMi.PerformClick();
-            Assert.Equal("Track1 ド4 480 ミ4 480", document.BodyText);
+            Assert.Equal("Track1 C4 480 E4 480", document.BodyText);
             Assert.Equal(new[] { 64 }, SentNoteOns());
 
             // The length follows the time base, the octave number follows middle C (same pitch).
             palette.TimeBase = TimeBase.TimeBase96;
             palette.MiddleC = MiddleC.C5;
             buttonMi.PerformClick();
-            Assert.Equal("Track1 ド4 480 ミ4 480 ミ5 96", document.BodyText);
+            Assert.Equal("Track1 C4 480 E4 480 E5 96", document.BodyText);
             Assert.Equal(new[] { 64, 64 }, SentNoteOns());
             palette.Dispose();
             document.Dispose();
