@@ -115,23 +115,25 @@ namespace Project.Tests
         public void ScorePaletteInsertsTheNoteTextAtTheCaretAndSoundsIt()
         {
             ChildForm document = new ChildForm();
-            document.BodyText = "Track1 C4 480";
-            document.SelectionStart = document.TextLength;
+            document.BodyText = "Track1 C4 240";
+            document.SelectionStart = 7;
+            document.SelectionLength = 6;
             MidiPlayEx midiPlayEx = new MidiPlayEx();
             FormScoreInput palette = new FormScoreInput(ref midiPlayEx);
-            palette.Show(null, document, String.Empty);
-            Button buttonMi = (Button)palette.Controls.Find("m_PitchButton2", true)[0];
+            // Opened on a selected note, the palette takes its length and octave, and replaces it.
+            palette.Show(null, document, document.SelectedText);
+            Button buttonE = (Button)palette.Controls.Find("m_PitchButton2", true)[0];
             WinmmApi.ClearSentMessages();
 
-            buttonMi.PerformClick();
-            Assert.Equal("Track1 C4 480 E4 480", document.BodyText);
+            buttonE.PerformClick();
+            Assert.Equal("Track1 E4 240", document.BodyText.TrimEnd());
             Assert.Equal(new[] { 64 }, SentNoteOns());
 
-            // The length follows the time base, the octave number follows middle C (same pitch).
+            // The length (an eighth) follows the time base, the octave number follows middle C (same pitch).
             palette.TimeBase = TimeBase.TimeBase96;
             palette.MiddleC = MiddleC.C5;
-            buttonMi.PerformClick();
-            Assert.Equal("Track1 C4 480 E4 480 E5 96", document.BodyText);
+            buttonE.PerformClick();
+            Assert.Equal("Track1 E4 240 E5 48", document.BodyText.TrimEnd());
             Assert.Equal(new[] { 64, 64 }, SentNoteOns());
             palette.Dispose();
             document.Dispose();
