@@ -22,13 +22,15 @@ namespace GakkiMeClassLibrary
         }
 
         /// <summary>
-        /// <para>指定された Web ブラウザが表示している Web ページの文章を取得します。</para>
+        /// <para>Web ブラウザが表示している Web ページのタイトルと本文から、文章を取得します。</para>
         /// <para>Web ブラウザが表示している Web ページが、コード譜かどうかを取得するには、
         /// IsChordSheet プロパティを参照してください。</para>
         /// </summary>
-        /// <param name="webBrowser">Web ブラウザコントロールを指定します。</param>
+        /// <param name="strDocumentTitle">Web ページのタイトルを指定します。</param>
+        /// <param name="strBodyText">Web ページの本文の文章を指定します。</param>
+        /// <param name="strBodyHtml">Web ページの本文の HTML を指定します。</param>
         /// <returns>処理が成功した場合 1 を、エラーならば -1 を返します。</returns>
-        public override int GetDocument(WebBrowser webBrowser)
+        public override int GetDocument(string strDocumentTitle, string strBodyText, string strBodyHtml)
         {
             // On any failure, such as no document loaded yet, a missing body, or no "|" left in
             // the title, every field is cleared and -1 is returned. IsChordSheet then reports
@@ -38,9 +40,9 @@ namespace GakkiMeClassLibrary
             {
                 // Removing the site suffix should leave a title like "「A」 | B". If the suffix is
                 // absent, the title is used unchanged.
-                string strDT = webBrowser.DocumentTitle.Replace("歌詞/コード検索サービス | 楽器.me", string.Empty);
-                m_strBodyText = Trim(webBrowser.Document.Body.InnerText);
-                m_strBodyHtml = Trim(webBrowser.Document.Body.OuterHtml);
+                string strDT = strDocumentTitle.Replace("歌詞/コード検索サービス | 楽器.me", string.Empty);
+                m_strBodyText = Trim(strBodyText);
+                m_strBodyHtml = Trim(strBodyHtml);
                 // The song title must be taken first. With no "|" in the title, GetSongTitle
                 // throws (Substring with length -1) and control goes to the catch. GetArtistName
                 // alone would instead return the whole title.
