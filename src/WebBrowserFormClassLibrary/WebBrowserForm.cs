@@ -104,6 +104,18 @@ namespace WebBrowserFormClassLibrary
         #region "publicメソッド"
 
         /// <summary>
+        /// <para>指定された MDI 親フォームの子として、フォームを表示します。</para>
+        /// </summary>
+        /// <param name="mdiParent">MDI 親フォームを指定します。</param>
+        public void Show(Form mdiParent)
+        {
+            // MdiParent is set before Show so the window opens inside the parent, where
+            // FindWebBrowserForm looks for it and OnMdiChildNotifyCreate reaches the parent.
+            this.MdiParent = mdiParent;
+            this.Show();
+        }
+
+        /// <summary>
         /// <para>サイトの URL を表示します。</para>
         /// </summary>
         public void Navigate()

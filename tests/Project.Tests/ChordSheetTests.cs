@@ -86,8 +86,11 @@ namespace Project.Tests
         public void WebBrowserForm_TakesChordSheetIntoNewDocumentOfItsMdiParent()
         {
             using (FormEx parent = new FormEx() { IsMdiContainer = true })
-            using (WebBrowserForm form = new WebBrowserForm(false, 120, false, (MidiOutClassLibrary.GmProgram)0) { MdiParent = parent })
+            using (WebBrowserForm form = new WebBrowserForm(false, 120, false, (MidiOutClassLibrary.GmProgram)0))
             {
+                // As MainForm.ShowWebBrowserForm shows it.
+                form.Show(parent);
+                Assert.Contains(form, parent.MdiChildren);
                 NotifyCreateEventArgs notified = null;
                 parent.MdiChildNotifyCreate += (sender, e) => notified = e;
                 Jtm site = new Jtm();
