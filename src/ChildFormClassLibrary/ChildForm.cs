@@ -1816,7 +1816,8 @@ namespace ChildFormClassLibrary
 		{
 			get
 			{
-				return this.m_ChordRichTextBox.Font;
+				// Mono's Form constructor reads Font before InitializeComponent has created the box.
+				return this.m_ChordRichTextBox == null ? base.Font : this.m_ChordRichTextBox.Font;
 			} // get
 			set
 			{

@@ -1349,12 +1349,13 @@ namespace ChordRichTextBoxClassLibrary
             // Returns 0, with LastError untouched, when nothing matched or when fFindInSelection
             // is set with an empty selection.
             int nReplaceCount = 0;   //置換した個数
+            int nFound;
             try
             {
                 if (strBefore.Length == 0) throw new UserException(-1, "検索文字列が設定されていません。");
-                // Unlike Replace, NoHighlight is not set. Find then selects each hit in the temp
-                // box, and the loop uses that selection both to check the hit and as the point to
-                // search on from.
+                // Each hit is selected in the temp box (Mono's Find does not select it), and the
+                // loop uses that selection both to check the hit and as the point to search on
+                // from.
                 RichTextBoxFinds rtbFinds = RichTextBoxFinds.None | (fFindMatchCase ? RichTextBoxFinds.MatchCase : RichTextBoxFinds.None) | (fFindWholeWord ? RichTextBoxFinds.WholeWord : RichTextBoxFinds.None);
                 StringComparison stringComparisonValue = fFindMatchCase ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase;
 
@@ -1375,8 +1376,9 @@ namespace ChordRichTextBoxClassLibrary
                     // selection, which is the last hit or the text just inserted. A replacement
                     // that contains the search string, such as "a" with "aa", is therefore never
                     // matched again.
-                    while ((m_TempRichTextBox.SelectionStart + m_TempRichTextBox.SelectionLength - 1 < m_TempRichTextBox.TextLength - (fNewLine ? 0 : 1) - 1) && (m_TempRichTextBox.Find(strBefore, m_TempRichTextBox.SelectionStart + m_TempRichTextBox.SelectionLength, m_TempRichTextBox.TextLength - (fNewLine ? 0 : 1), rtbFinds) >= 0))
+                    while ((m_TempRichTextBox.SelectionStart + m_TempRichTextBox.SelectionLength - 1 < m_TempRichTextBox.TextLength - (fNewLine ? 0 : 1) - 1) && ((nFound = m_TempRichTextBox.Find(strBefore, m_TempRichTextBox.SelectionStart + m_TempRichTextBox.SelectionLength, m_TempRichTextBox.TextLength - (fNewLine ? 0 : 1), rtbFinds)) >= 0))
                     {
+                        m_TempRichTextBox.Select(nFound, strBefore.Length);
                         if (m_TempRichTextBox.SelectedText.Equals(strBefore, stringComparisonValue))
                         {
                             int nChordStart = m_TempRichTextBox.SelectionStart;
@@ -1446,8 +1448,9 @@ namespace ChordRichTextBoxClassLibrary
                     m_TempRichTextBox.AppendText(" ");
 
                     m_TempRichTextBox.Select(0, 0);
-                    while ((m_TempRichTextBox.SelectionStart + m_TempRichTextBox.SelectionLength - 1 < m_TempRichTextBox.TextLength - 2) && (m_TempRichTextBox.Find(strBefore, m_TempRichTextBox.SelectionStart + m_TempRichTextBox.SelectionLength, m_TempRichTextBox.TextLength - 1, rtbFinds) >= 0))
+                    while ((m_TempRichTextBox.SelectionStart + m_TempRichTextBox.SelectionLength - 1 < m_TempRichTextBox.TextLength - 2) && ((nFound = m_TempRichTextBox.Find(strBefore, m_TempRichTextBox.SelectionStart + m_TempRichTextBox.SelectionLength, m_TempRichTextBox.TextLength - 1, rtbFinds)) >= 0))
                     {
+                        m_TempRichTextBox.Select(nFound, strBefore.Length);
                         if (m_TempRichTextBox.SelectedText.Equals(strBefore, stringComparisonValue))
                         {
                             int nChordStart = m_TempRichTextBox.SelectionStart;
@@ -1466,7 +1469,8 @@ namespace ChordRichTextBoxClassLibrary
                         int nSelectionLength = SelectionLength;
                         RedrawSyntaxHighLightKeywords(0, m_TempRichTextBox.Text, true);
                         m_TempRichTextBox.Select(0, m_TempRichTextBox.TextLength - 1);
-                        SelectAll();
+                        // Mono's SelectAll can leave an empty selection here, so the whole text is selected by range.
+                        Select(0, TextLength);
                         SelectedRtf = m_TempRichTextBox.SelectedRtf;
                         Select(nSelectionStart, nSelectionLength);
                         ScrollToCaret();
