@@ -9,7 +9,7 @@ namespace FormCreateScriptClassLibrary
 
         public override void ReplaceNotifyMailAddress(string strNotifyMailAddress)
         {
-            m_strNotifyStatement = m_strNotifyStatement.Replace("$notify_email", string.Format("\"{0}\"", strNotifyMailAddress));
+            m_strNotifyStatement = m_strNotifyStatementWithPlaceholder.Replace("$notify_email", string.Format("\"{0}\"", strNotifyMailAddress));
         }
     }
 }

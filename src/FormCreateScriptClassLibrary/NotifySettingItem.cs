@@ -8,12 +8,17 @@ namespace FormCreateScriptClassLibrary
     {
         protected string m_strText;
         protected string m_strNotifyStatement;
+        /// <summary>
+        /// The statement as given, "$notify_email" included, from which each replacement starts.
+        /// </summary>
+        protected string m_strNotifyStatementWithPlaceholder;
         protected NotifySettings m_NotifySettings;
 
         public NotifySettingItem(string strText, string strNotifyStatement, NotifySettings notifySettings)
         {
             m_strText = strText;
             m_strNotifyStatement = strNotifyStatement;
+            m_strNotifyStatementWithPlaceholder = strNotifyStatement;
             m_NotifySettings = notifySettings;
         }
 

@@ -10,7 +10,7 @@ namespace FormCreateScriptClassLibrary
         public override void ReplaceNotifyMailAddress(string strNotifyMailAddress)
         {
             // A null address yields empty quotes. A null statement throws before anything changes.
-            m_strNotifyStatement = m_strNotifyStatement.Replace("$notify_email", string.Format("\"{0}\"", strNotifyMailAddress));
+            m_strNotifyStatement = m_strNotifyStatementWithPlaceholder.Replace("$notify_email", string.Format("\"{0}\"", strNotifyMailAddress));
         }
     }
 }

@@ -82,6 +82,16 @@ namespace Project.Tests
         }
 
         [Fact]
+        public void NotifyStatementTakesTheAddressOfEachScript()
+        {
+            // The dialog lives as long as the main window, so its items serve every script made.
+            NotifySettingItem item = new NotifySettingOnErrorItem("t", "SendNotifyMail($notify_email);");
+            item.ReplaceNotifyMailAddress("a@example.com");
+            item.ReplaceNotifyMailAddress("b@example.com");
+            Assert.Equal("SendNotifyMail(\"b@example.com\");", item.NotifyStatement);
+        }
+
+        [Fact]
         public void WizardGivesTheCheckedTemplateOrAnEmptyFile()
         {
             using (FormCreateFileWizard wizard = new FormCreateFileWizard())
