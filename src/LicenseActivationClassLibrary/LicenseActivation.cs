@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using LicenseKeyClassLibrary;
-using FormLicenseActivatioClassLibrary;
+using FormLicenseActivationClassLibrary;
 using UserExceptionClassLibrary;
 
 namespace LicenseActivationClassLibrary
