@@ -47,9 +47,15 @@ namespace UpdateFormClassLibrary
 
             try
             {
-                m_ApplicationDeployment.Update();
-                m_LabelMessage.Text = "アップデートが完了しました。" + Environment.NewLine
-                    + "新しいバージョンは、" + Application.ProductName + " を再起動すると使用できます。";
+                if (m_ApplicationDeployment.Update())
+                {
+                    m_LabelMessage.Text = "アップデートが完了しました。" + Environment.NewLine
+                        + "新しいバージョンは、" + Application.ProductName + " を再起動すると使用できます。";
+                }
+                else
+                {
+                    m_LabelMessage.Text = "最新バージョンを使用しています。";
+                }
             }
             catch (Exception exception)
             {
