@@ -1459,7 +1459,7 @@ namespace OptionFormClassLibrary
             this.m_LabelPlayTimeOfEachSoundInArpeggio.AutoSize = true;
             this.m_LabelPlayTimeOfEachSoundInArpeggio.Location = new System.Drawing.Point(12, 120);
             this.m_LabelPlayTimeOfEachSoundInArpeggio.TabIndex = 6;
-            this.m_LabelPlayTimeOfEachSoundInArpeggio.Text = "アルペジオの一音ごとの時間（ミリ秒）(&E)：";
+            this.m_LabelPlayTimeOfEachSoundInArpeggio.Text = "アルペジオの一音の時間（ミリ秒）(&E)：";
             this.m_LabelPlayTimeOfEachSoundInArpeggio.Name = "m_LabelPlayTimeOfEachSoundInArpeggio";
             // 
             // m_NumericUpDownPlayTimeOfEachSoundInArpeggio

@@ -32,6 +32,14 @@ namespace ToolStripNumericUpDownClassLibrary
         }
 
         /// <summary>
+        /// ツールストリップに置く大きさは、NumericUpDown の大きさです。
+        /// </summary>
+        public override System.Drawing.Size GetPreferredSize(System.Drawing.Size constrainingSize)
+        {
+            return NumericUpDown.Size;
+        }
+
+        /// <summary>
         /// 値
         /// </summary>
         public decimal Value
