@@ -397,7 +397,7 @@ namespace OptionFormClassLibrary
         }
 
         /// <summary>
-        /// 再生範囲
+        /// 再生範囲（和音のルート音を置くオクターブの最低音のノート番号）
         /// </summary>
         public int Range
         {
@@ -1483,7 +1483,6 @@ namespace OptionFormClassLibrary
             // 
             // m_NumericUpDownVelocity
             // 
-            this.m_NumericUpDownVelocity.Increment = new decimal(1);
             this.m_NumericUpDownVelocity.Location = new System.Drawing.Point(260, 148);
             this.m_NumericUpDownVelocity.Maximum = new decimal(127);
             this.m_NumericUpDownVelocity.Minimum = new decimal(1);
@@ -1497,18 +1496,17 @@ namespace OptionFormClassLibrary
             this.m_LabelRange.AutoSize = true;
             this.m_LabelRange.Location = new System.Drawing.Point(12, 184);
             this.m_LabelRange.TabIndex = 10;
-            this.m_LabelRange.Text = "再生範囲(&R)：";
+            this.m_LabelRange.Text = "ルート音を置く最低音（ノート番号）(&R)：";
             this.m_LabelRange.Name = "m_LabelRange";
             // 
             // m_NumericUpDownRange
             // 
-            this.m_NumericUpDownRange.Increment = new decimal(1);
             this.m_NumericUpDownRange.Location = new System.Drawing.Point(260, 180);
-            this.m_NumericUpDownRange.Maximum = new decimal(127);
-            this.m_NumericUpDownRange.Minimum = new decimal(0);
+            this.m_NumericUpDownRange.Maximum = new decimal(96);
+            this.m_NumericUpDownRange.Minimum = new decimal(12);
             this.m_NumericUpDownRange.Size = new System.Drawing.Size(80, 19);
             this.m_NumericUpDownRange.TabIndex = 11;
-            this.m_NumericUpDownRange.Value = new decimal(12);
+            this.m_NumericUpDownRange.Value = new decimal(48);
             this.m_NumericUpDownRange.Name = "m_NumericUpDownRange";
             // 
             // m_CheckBoxStartMidiPlayerAfterCreateSmf
