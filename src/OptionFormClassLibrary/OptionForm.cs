@@ -757,7 +757,9 @@ namespace OptionFormClassLibrary
             if (Visible)
             {
                 StringWriter stringWriter = new StringWriter();
-                WriteOption(new XmlTextWriter(stringWriter));
+                XmlTextWriter xmlTextWriter = new XmlTextWriter(stringWriter);
+                WriteOption(xmlTextWriter);
+                xmlTextWriter.Close();
                 m_strOptionAtShown = stringWriter.ToString();
 
                 m_fClearFileHistory = false;
