@@ -69,6 +69,14 @@ namespace System.Deployment.Application
         {
             return new UpdateCheckInfo(CurrentVersion);
         }
+
+        /// <summary>
+        /// 新しいバージョンがあれば更新し、true を返します。配置元が無いので、新しいバージョンは無く、false です。
+        /// </summary>
+        public bool Update()
+        {
+            return CheckForUpdate();
+        }
     }
 
     /// <summary>
