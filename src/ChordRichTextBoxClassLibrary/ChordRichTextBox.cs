@@ -1753,9 +1753,12 @@ namespace ChordRichTextBoxClassLibrary
                 //テンポラリー RichTextBox のテキストをコントールに反映する
                 // The write-back itself raises TextChanged under Mono; with m_fOnTextChanged off it
                 // is not recoloured again, which would recurse without end.
+                // Mono's SelectedRtf also ends with a paragraph mark that the selection does not
+                // hold; written back, it added a line break, or threw before the text's last line
+                // break, so the one mark too many is left out.
                 bool fOnTextChanged = m_fOnTextChanged;
                 m_fOnTextChanged = false;
-                SelectedRtf = m_TempRichTextBox.SelectedRtf;
+                SelectedRtf = Regex.Replace(m_TempRichTextBox.SelectedRtf, @"\\par\s*}\s*$", "}");
                 m_fOnTextChanged = fOnTextChanged;
             }
             
