@@ -449,7 +449,7 @@ namespace ChordRichTextBoxClassLibrary
     /// </summary>
     public class TempoPlayText : CommandPlayText
     {
-        public TempoPlayText(IntPtr hWnd, int nSelectionStart) : base(hWnd, nSelectionStart, TextMidi.TempoCommand, 1, 1024) { }
+        public TempoPlayText(IntPtr hWnd, int nSelectionStart) : base(hWnd, nSelectionStart, TextMidi.TempoCommand, TextMidi.MinimumTempo, TextMidi.MaximumTempo) { }
 
         /// <summary>
         /// テンポ（四分音符あたりのマイクロ秒数）を取得します。
@@ -464,7 +464,7 @@ namespace ChordRichTextBoxClassLibrary
     /// </summary>
     public class TonePlayText : CommandPlayText
     {
-        public TonePlayText(IntPtr hWnd, int nSelectionStart, int nChannel) : base(hWnd, nSelectionStart, TextMidi.ToneCommand, 1, 128)
+        public TonePlayText(IntPtr hWnd, int nSelectionStart, int nChannel) : base(hWnd, nSelectionStart, TextMidi.ToneCommand, TextMidi.MinimumTone, TextMidi.MaximumTone)
         {
             m_nChannel = nChannel;
         }

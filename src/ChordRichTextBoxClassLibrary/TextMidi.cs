@@ -53,6 +53,8 @@ namespace ChordRichTextBoxClassLibrary
 
         private const int DefaultBpm = 120;  //テンポ命令がない時のテンポ
         private const int DefaultVelocity = 100;  //ベロシティ命令がない時のベロシティ
+        internal const int MinimumTempo = 1, MaximumTempo = 1024;
+        internal const int MinimumTone = 1, MaximumTone = 128;
         private const int MinimumKey = -7, MaximumKey = 7;
         private const int MinimumOctave = -2, MaximumOctave = 10;
         private const int MinimumVelocity = 1, MaximumVelocity = 127;
@@ -167,7 +169,7 @@ namespace ChordRichTextBoxClassLibrary
         public int SetTempo(int nTrackNo, out uint dwTempo, out string strErrorMsg)
         {
             int nBpm = DefaultBpm;
-            int nResult = ScanCommand(TempoCommand, 1, 1024, nPart => (nPart == nTrackNo) || (nPart == Tracks.HeaderTrackNo), ref nBpm, out strErrorMsg);
+            int nResult = ScanCommand(TempoCommand, MinimumTempo, MaximumTempo, nPart => (nPart == nTrackNo) || (nPart == Tracks.HeaderTrackNo), ref nBpm, out strErrorMsg);
             dwTempo = (uint)(60000000 / nBpm);
             return nResult;
         }
@@ -198,7 +200,7 @@ namespace ChordRichTextBoxClassLibrary
         public int SetToneNoEx(int nTrackNo, MidiPlay midiPlay, out string strErrorMsg)
         {
             int nTone = 1;
-            if (ScanCommand(ToneCommand, 1, 128, nPart => nPart == nTrackNo, ref nTone, out strErrorMsg) < 0) return -1;
+            if (ScanCommand(ToneCommand, MinimumTone, MaximumTone, nPart => nPart == nTrackNo, ref nTone, out strErrorMsg) < 0) return -1;
             if (midiPlay.ProgramChange(Tracks.GetChannel(nTrackNo), nTone - 1) < 0)
             {
                 strErrorMsg = "音色を設定することができません。";
