@@ -272,17 +272,12 @@ namespace FormKeyBoardInputClassLibrary
         /// </summary>
         private void SelectLength(int nLength)
         {
-            for (int i = 0; i < ScoreText.LengthNames.Length; i++)
+            int nLengthIndex;
+            bool fDotted;
+            if (ScoreText.FindLength(m_TimeBase, nLength, out nLengthIndex, out fDotted))
             {
-                foreach (bool fDotted in new bool[] { false, true })
-                {
-                    if (ScoreText.GetLength(m_TimeBase, i, fDotted) == nLength)
-                    {
-                        m_ComboBoxLength.SelectedIndex = i;
-                        m_CheckBoxDotted.Checked = fDotted;
-                        return;
-                    }
-                }
+                m_ComboBoxLength.SelectedIndex = nLengthIndex;
+                m_CheckBoxDotted.Checked = fDotted;
             }
         }
 

@@ -289,17 +289,12 @@ namespace FormScoreInputClassLibrary
         /// </summary>
         private void SelectLength(int nLength)
         {
-            for (int i = 0; i < m_aRadioButtonLength.Length; i++)
+            int nLengthIndex;
+            bool fDotted;
+            if (ScoreText.FindLength(m_TimeBase, nLength, out nLengthIndex, out fDotted))
             {
-                foreach (bool fDotted in new bool[] { false, true })
-                {
-                    if (ScoreText.GetLength(m_TimeBase, i, fDotted) == nLength)
-                    {
-                        m_aRadioButtonLength[i].Checked = true;
-                        m_CheckBoxDotted.Checked = fDotted;
-                        return;
-                    }
-                }
+                m_aRadioButtonLength[nLengthIndex].Checked = true;
+                m_CheckBoxDotted.Checked = fDotted;
             }
         }
 

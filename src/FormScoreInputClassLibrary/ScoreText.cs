@@ -38,6 +38,26 @@ namespace FormScoreInputClassLibrary
         }
 
         /// <summary>
+        /// ティック数 nLength（付点を含む）に当たる音符の長さのインデックスと付点。当たる音符が無ければ false。
+        /// </summary>
+        public static bool FindLength(TimeBase timeBase, int nLength, out int nLengthIndex, out bool fDotted)
+        {
+            for (nLengthIndex = 0; nLengthIndex < LengthNames.Length; nLengthIndex++)
+            {
+                foreach (bool fDot in new bool[] { false, true })
+                {
+                    if (GetLength(timeBase, nLengthIndex, fDot) == nLength)
+                    {
+                        fDotted = fDot;
+                        return true;
+                    }
+                }
+            }
+            fDotted = false;
+            return false;
+        }
+
+        /// <summary>
         /// ノート番号 nOctaveBlock * 12 から始まるオクターブの番号（MiddleC の数え方）。
         /// </summary>
         public static int GetOctaveName(int nOctaveBlock, MiddleC middleC)
