@@ -92,14 +92,6 @@ namespace MidiPlayerFormClassLibrary
             get { return m_MultiMediaTimer.IsRunning; }
         }
 
-        /// <summary>
-        /// 最後のエラーメッセージです。
-        /// </summary>
-        public string LastError
-        {
-            get { return m_strLastError; }
-        }
-
         #region SMF の読み込み
         /// <summary>
         /// SMF を読み込みます。再生中なら停止します。読み込めないときは UserException を投げ、
@@ -303,7 +295,7 @@ namespace MidiPlayerFormClassLibrary
         /// <summary>
         /// 先頭から再生を開始します。
         /// </summary>
-        /// <returns>１：再生を開始しました。０：再生中か、曲が無いので開始しませんでした。負値：エラー（LastError）。</returns>
+        /// <returns>１：再生を開始しました。０：再生中か、曲が無いので開始しませんでした。負値：エラー（m_strLastError）。</returns>
         public int Play()
         {
             int nResult = 1;
