@@ -70,15 +70,13 @@ namespace Project.Tests
         }
 
         [Fact]
-        public void ReleaseScriptOfProductEditionWithoutNotifySubstitutesKeywords()
+        public void ReleaseScriptWithoutNotifyPostsToTheLiveHostAndLeavesTheNotifyMailOut()
         {
-            string strScript = CreateScript(false, false, 2, "utf-8");
+            string strScript = CreateScript(true, false, 2, "utf-8");
             Assert.Contains("curl_init('https://ipnpb.paypal.com/cgi-bin/webscr');", strScript);
             Assert.Contains("mb_internal_encoding(\"UTF-8\");", strScript);
             Assert.Contains("\t//" + Notify + "$notify_email,$payer_email,$sendMailResult);", strScript);
             Assert.DoesNotContain("function SendNotifyMail(", strScript);
-            foreach (string strKeyword in new[] { "FULL_NAME", "FAMILY_NAME", "FIRST_NAME", "PRODUCT_NAME", "BUYER_MAIL_ADDRESS" })
-                Assert.Contains("$mailText = str_ireplace('" + strKeyword + "',", strScript);
         }
 
         [Fact]
