@@ -242,11 +242,6 @@ namespace KeyBoardImageClassLibrary
 		public static int KindCount { get { return 2; } }
 
 		/// <summary>
-		/// 鍵盤イメージの種類を取得します。
-		/// </summary>
-		public int Kind { get { return m_nKind; } }
-
-		/// <summary>
 		/// ルート音とベース音の印の色を取得、設定します。
 		/// </summary>
 		public Color MarkColorOfRootNote { get { return m_MarkColorOfRootNote; } set { m_MarkColorOfRootNote = value; } }

@@ -107,7 +107,6 @@ namespace Project.Tests
             for (int nKind = 0; nKind < KeyBoardImage.KindCount; nKind++)
             {
                 KeyBoardImage keyBoardImage = KeyBoardImage.CreateKeyBoardImage(nKind);
-                Assert.Equal(nKind, keyBoardImage.Kind);
                 Assert.Null(keyBoardImage.Create(new Chord("Hello")));
                 using (Bitmap bmp = keyBoardImage.Create(new Chord("Am7/G")))
                 {
