@@ -21,10 +21,8 @@ namespace WinmmApiClassLibrary
         public const uint MMSYSERR_INVALPARAM = 11;
         public const uint TIMERR_NOERROR = 0;
         public const uint TIMERR_NOCANDO = 97;
-        public const uint TIME_ONESHOT = 0;
         public const uint TIME_PERIODIC = 1;
         public const uint CALLBACK_NULL = 0;
-        public const ushort MOD_MIDIPORT = 1;
 
         private const string DeviceName = "stand-in MIDI out";  //唯一の MIDI 出力デバイス名
         private const uint PeriodMin = 1;  //タイマーの最小分解能（ミリ秒）
@@ -34,21 +32,12 @@ namespace WinmmApiClassLibrary
         #region 構造体・デリゲート
         public struct MIDIOUTCAPS
         {
-            public ushort wMid;
-            public ushort wPid;
-            public uint vDriverVersion;
             public string szPname;
-            public ushort wTechnology;
-            public ushort wVoices;
-            public ushort wNotes;
-            public ushort wChannelMask;
-            public uint dwSupport;
         }
 
         public struct TIMECAPS
         {
             public uint wPeriodMin;
-            public uint wPeriodMax;
         }
 
         public delegate void TimeProc(uint uTimerID, uint uMsg, UIntPtr dwUser, UIntPtr dw1, UIntPtr dw2);
@@ -69,10 +58,7 @@ namespace WinmmApiClassLibrary
         {
             lpMidiOutCaps = new MIDIOUTCAPS();
             if ((uDeviceID < 0) || (uDeviceID >= midiOutGetNumDevs())) return MMSYSERR_BADDEVICEID;
-            lpMidiOutCaps.vDriverVersion = 0x0100;
             lpMidiOutCaps.szPname = DeviceName;
-            lpMidiOutCaps.wTechnology = MOD_MIDIPORT;
-            lpMidiOutCaps.wChannelMask = 0xFFFF;
             return MMSYSERR_NOERROR;
         }
 
@@ -186,7 +172,6 @@ namespace WinmmApiClassLibrary
         public static uint timeGetDevCaps(out TIMECAPS ptc, uint cbtc)
         {
             ptc.wPeriodMin = PeriodMin;
-            ptc.wPeriodMax = PeriodMax;
             return TIMERR_NOERROR;
         }
 
