@@ -14,7 +14,7 @@ namespace FormExClassLibrary
     /// MDI 親フォームが無い（または FormEx でない）フォームでは、自分の Xxx イベントが発生します。</para>
     /// <para>メッセージボックスは、製品名をキャプションにして表示します。</para>
     /// </remarks>
-    public partial class FormEx : Form
+    public class FormEx : Form
     {
         #region デリゲート
         /// <summary>
@@ -53,6 +53,10 @@ namespace FormExClassLibrary
         /// MdiChildProgressChanged イベントを処理するメソッドです。
         /// </summary>
         public delegate void MdiChildProgressChangedEventHandler(object sender, ProgressChangedEventArgs e);
+        /// <summary>
+        /// MdiChildShowFontDialog イベントを処理するメソッドです。
+        /// </summary>
+        public delegate void MdiChildShowFontDialogEventHandler(object sender, ShowFontDialogEventArgs e);
         /// <summary>
         /// MdiChildClearOutputText イベントを処理するメソッドです。
         /// </summary>
@@ -124,6 +128,10 @@ namespace FormExClassLibrary
         /// 子フォームの処理が進んだときに、MDI 親フォームで発生します。
         /// </summary>
         public event MdiChildProgressChangedEventHandler MdiChildProgressChanged;
+        /// <summary>
+        /// 子フォームでフォントダイアログの表示が求められたときに、MDI 親フォームで発生します。
+        /// </summary>
+        public event MdiChildShowFontDialogEventHandler MdiChildShowFontDialog;
         /// <summary>
         /// 出力フォームのクリアが求められたときに、MDI 親フォームで発生します。
         /// </summary>
@@ -276,6 +284,18 @@ namespace FormExClassLibrary
             if (formEx.MdiChildProgressChanged != null)
             {
                 formEx.MdiChildProgressChanged(this, e);
+            }
+        }
+
+        /// <summary>
+        /// MDI 親フォームの MdiChildShowFontDialog イベントを発生させます。
+        /// </summary>
+        public void OnMdiChildShowFontDialog(ShowFontDialogEventArgs e)
+        {
+            FormEx formEx = MdiParentFormEx;
+            if (formEx.MdiChildShowFontDialog != null)
+            {
+                formEx.MdiChildShowFontDialog(this, e);
             }
         }
 

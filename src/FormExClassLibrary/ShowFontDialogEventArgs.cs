@@ -23,29 +23,4 @@ namespace FormExClassLibrary
             get { return m_ChildForm; }
         }
     }
-
-    public partial class FormEx
-    {
-        /// <summary>
-        /// MdiChildShowFontDialog イベントを処理するメソッドです。
-        /// </summary>
-        public delegate void MdiChildShowFontDialogEventHandler(object sender, ShowFontDialogEventArgs e);
-
-        /// <summary>
-        /// 子フォームでフォントダイアログの表示が求められたときに、MDI 親フォームで発生します。
-        /// </summary>
-        public event MdiChildShowFontDialogEventHandler MdiChildShowFontDialog;
-
-        /// <summary>
-        /// MDI 親フォームの MdiChildShowFontDialog イベントを発生させます。
-        /// </summary>
-        public void OnMdiChildShowFontDialog(ShowFontDialogEventArgs e)
-        {
-            FormEx formEx = MdiParentFormEx;
-            if (formEx.MdiChildShowFontDialog != null)
-            {
-                formEx.MdiChildShowFontDialog(this, e);
-            }
-        }
-    }
 }
