@@ -17,9 +17,7 @@ namespace Project.Tests
             chordRichTextBox.Dock = DockStyle.Fill;
             form.Controls.Add(chordRichTextBox);
             form.Show();
-            // The text starts with an empty line and the caret stays on it: on Mono, OnTextChanged recolours the caret's
-            // line by setting SelectedRtf, which raises TextChanged again without end when that line has text.
-            chordRichTextBox.Text = "\n" + strText;
+            chordRichTextBox.Text = strText;
             return chordRichTextBox;
         }
 
@@ -31,16 +29,16 @@ namespace Project.Tests
             using (Form form = new Form())
             {
                 ChordRichTextBox chordRichTextBox = CreateShownChordRichTextBox(form, "Am7 G/B C");
-                chordRichTextBox.Select(1, 4);
+                chordRichTextBox.Select(0, 4);
                 chordRichTextBox.SelectionFont = new Font("DejaVu Serif", 14, FontStyle.Italic);
-                chordRichTextBox.Select(5, 5);
+                chordRichTextBox.Select(4, 5);
                 chordRichTextBox.SelectionFont = new Font("DejaVu Sans", 10, FontStyle.Regular);
-                chordRichTextBox.Select(3, 5);
+                chordRichTextBox.Select(2, 5);
 
                 Assert.Equal(1, chordRichTextBox.SetSelectionFontBold(true));
 
-                Assert.Equal(new[] { 3, 5 }, new[] { chordRichTextBox.SelectionStart, chordRichTextBox.SelectionLength });
-                Font[] fonts = Enumerable.Range(1, 9).Select(i => { chordRichTextBox.Select(i, 1); return chordRichTextBox.SelectionFont; }).ToArray();
+                Assert.Equal(new[] { 2, 5 }, new[] { chordRichTextBox.SelectionStart, chordRichTextBox.SelectionLength });
+                Font[] fonts = Enumerable.Range(0, 9).Select(i => { chordRichTextBox.Select(i, 1); return chordRichTextBox.SelectionFont; }).ToArray();
                 Assert.Equal(new[] { false, false, true, true, true, true, true, false, false }, fonts.Select(font => font.Bold));
                 Assert.All(fonts.Take(4), font => Assert.Equal(new object[] { "DejaVu Serif", 14f, true }, new object[] { font.Name, font.SizeInPoints, font.Italic }));
                 Assert.All(fonts.Skip(4), font => Assert.Equal(new object[] { "DejaVu Sans", 10f, false }, new object[] { font.Name, font.SizeInPoints, font.Italic }));
