@@ -120,18 +120,7 @@ namespace ChordPlay2ClassLibrary
             uint dwPeriod;
             if (m_MultiMediaTimer.GetMinimumPeriod(out dwPeriod) < 0) return -3;
 
-            //
-            // 鳴らす音のノート番号（低い順）
-            //
-            int nRootNoteNo = m_nRange + Modulo(nRoot - m_nRange);
-            List<int> noteNos = new List<int>();
-            if (fIsBase) noteNos.Add(m_nRange - 12 + Modulo(nBase - m_nRange));
-            noteNos.Add(nRootNoteNo);
-            foreach (int nInterval in new int[] { nSecond, nThird, nFourth, nFifth, nSixth, nSeventh, nNinth, nEleventh, nThirteenth })
-            {
-                if (nInterval > 0) noteNos.Add(nRootNoteNo + nInterval);
-            }
-            noteNos = noteNos.Distinct().OrderBy(nNoteNo => nNoteNo).ToList();
+            int[] noteNos = GetNoteNos(m_nRange, nBase, fIsBase, nRoot, new int[] { nSecond, nThird, nFourth, nFifth, nSixth, nSeventh, nNinth, nEleventh, nThirteenth });
 
             //
             // ノート オンとノート オフの時刻
@@ -139,8 +128,8 @@ namespace ChordPlay2ClassLibrary
             lock (m_Lock)
             {
                 int nStep = fArpeggio ? m_nMilliSecondsOfEachSoundInArpeggio : 0;
-                for (int i = 0; i < noteNos.Count; i++) m_NoteEvents.Add(new NoteEvent(i * nStep, noteNos[i], true));
-                int nNoteOffTime = (noteNos.Count - 1) * nStep + m_nMilliSeconds;
+                for (int i = 0; i < noteNos.Length; i++) m_NoteEvents.Add(new NoteEvent(i * nStep, noteNos[i], true));
+                int nNoteOffTime = (noteNos.Length - 1) * nStep + m_nMilliSeconds;
                 foreach (int nNoteNo in noteNos) m_NoteEvents.Add(new NoteEvent(nNoteOffTime, nNoteNo, false));
                 SendNoteEvents();  //時刻 0 の音を鳴らす
             }
@@ -209,6 +198,32 @@ namespace ChordPlay2ClassLibrary
                     m_PlayingNoteNos.Remove(noteEvent.m_nNoteNo);
                 }
             }
+        }
+
+        /// <summary>
+        /// 和音を鳴らす音のノート番号を低い順に返します。
+        /// <para>根音は nRange から 1 オクターブの中に、ほかの音（根音からの半音数、0 はなし）はその上に、
+        /// オンコードのベース音はその下のオクターブに置きます。</para>
+        /// </summary>
+        public static int[] GetNoteNos(int nRange, int nBase, bool fIsBase, int nRoot, int[] nIntervals)
+        {
+            int nRootNoteNo = GetRootNoteNo(nRange, nRoot);
+            List<int> noteNos = new List<int>();
+            if (fIsBase) noteNos.Add(GetRootNoteNo(nRange, nBase) - 12);
+            noteNos.Add(nRootNoteNo);
+            foreach (int nInterval in nIntervals)
+            {
+                if (nInterval > 0) noteNos.Add(nRootNoteNo + nInterval);
+            }
+            return noteNos.Distinct().OrderBy(nNoteNo => nNoteNo).ToArray();
+        }
+
+        /// <summary>
+        /// 根音（0 ～ 11 の外でもよい）を nRange から 1 オクターブの中に置いたノート番号を返します。
+        /// </summary>
+        public static int GetRootNoteNo(int nRange, int nRoot)
+        {
+            return nRange + Modulo(nRoot - nRange);
         }
 
         /// <summary>

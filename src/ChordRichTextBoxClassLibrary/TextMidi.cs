@@ -2,6 +2,7 @@ namespace ChordRichTextBoxClassLibrary
 {
     using AccompClassLibrary;
     using ChordClassLibrary;
+    using ChordPlay2ClassLibrary;
     using MiddleCComboBoxClassLibrary;
     using MidiPlayExClassLibrary;
     using System;
@@ -379,24 +380,17 @@ namespace ChordRichTextBoxClassLibrary
                 return -1;
             }
 
-            // As ChordPlay2 voices a chord: the root in the octave from Range up, the other tones
-            // (semitones above the root, 0 for none) over it, the on-bass in the octave below.
-            int nRoot = analysisParams.Range + Modulo(chord.Root + nTranspose - analysisParams.Range, 12);
-            int nBass = chord.IsBase ? analysisParams.Range - 12 + Modulo(chord.Base + nTranspose - analysisParams.Range, 12) : nRoot - 12;
-            List<int> noteNos = new List<int>();
-            if (chord.IsBase) noteNos.Add(nBass);
-            noteNos.Add(nRoot);
-            foreach (int nInterval in new int[] { chord.Second, chord.Third, chord.Fourth, chord.Fifth, chord.Sixth, chord.Seventh, chord.Ninth, chord.Eleventh, chord.Thirteenth })
-            {
-                if (nInterval > 0) noteNos.Add(nRoot + nInterval);
-            }
-            if (noteNos.Exists(nNoteNo => (nNoteNo < 0) || (nNoteNo > 127)))
+            // Voiced as ChordPlay2 plays a chord.
+            int nRoot = ChordPlay2.GetRootNoteNo(analysisParams.Range, chord.Root + nTranspose);
+            int nBass = chord.IsBase ? ChordPlay2.GetRootNoteNo(analysisParams.Range, chord.Base + nTranspose) - 12 : nRoot - 12;
+            int[] noteNos = ChordPlay2.GetNoteNos(analysisParams.Range, chord.Base + nTranspose, chord.IsBase, chord.Root + nTranspose, new int[] { chord.Second, chord.Third, chord.Fourth, chord.Fifth, chord.Sixth, chord.Seventh, chord.Ninth, chord.Eleventh, chord.Thirteenth });
+            if (noteNos.Any(nNoteNo => (nNoteNo < 0) || (nNoteNo > 127)))
             {
                 strErrorMsg = "コードが MIDI の音域（ノート番号 0 ～ 127）を超えています。";
                 return -1;
             }
 
-            playNoteOnText = new PlayNoteOnText(hWnd, nStart, strWord.Length, nChannel, noteNos.Distinct().OrderBy(nNoteNo => nNoteNo).ToArray(), analysisParams.Velocity);
+            playNoteOnText = new PlayNoteOnText(hWnd, nStart, strWord.Length, nChannel, noteNos, analysisParams.Velocity);
             // The accompaniment reads the chord tones by role, in AccompClassLibrary.ChordNoteType
             // order (Unknown, Root, Third, Fifth, Sixth, Seventh); -1 is a tone the chord lacks.
             int[] nIntervals = { -1, 0, chord.Third, chord.Fifth, chord.Sixth, chord.Seventh };
@@ -404,11 +398,6 @@ namespace ChordRichTextBoxClassLibrary
             for (int i = 0; i < nIntervals.Length; i++) playNoteOnText.ChordNoteNos[i] = ((i == (int)ChordNoteType.Root) || (nIntervals[i] > 0)) ? nRoot + nIntervals[i] : -1;
             playNoteOnText.BassNoteNo = nBass;
             return 1;
-        }
-
-        private static int Modulo(int n, int nDivisor)
-        {
-            return ((n % nDivisor) + nDivisor) % nDivisor;
         }
 
         private static bool IsWord(string strWord, string strCommand)
