@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -27,6 +28,7 @@ namespace RichEdit32ApiClassLibrary
 
         private const float TwipsPerPoint = 20.0f;
         private const float TwipsPerPageUnit = 14.4f;  //ページの単位（1/100 インチ）あたりの twip
+        private const float PointsPerPageUnit = 0.72f;  //ページの単位（1/100 インチ）あたりのポイント
         #endregion
 
         #region 構造体
@@ -148,11 +150,20 @@ namespace RichEdit32ApiClassLibrary
             int nSelectionStart = richTextBox.SelectionStart;
             int nSelectionLength = richTextBox.SelectedText.Length;  //Mono の SelectionLength は改行を２文字と数える
 
-            // Mono では、印刷の Graphics の hdc から同じ Graphics が返る（その時は破棄しない）。
             // 座標はページの単位（1/100 インチ）で、libgdiplus は PageUnit を文字列の描画に使わないため変えない。
+            // Mono では、プリンタの Graphics の hdc から、hdc を取られたままのその Graphics が返る（GetHdc は ObjectBusy。破棄しない）。
+            // その時は並べる間だけ hdc を返し、印刷プレビューと同じ寸法で並べ（PageUnit の Pixel は 1/96 インチ）、
+            // ポイントで描かれる文字列をページの単位に縮める。
             Graphics graphics = Graphics.FromHdc(formatRange.hdc);
-            IntPtr hdcOfGraphics = graphics.GetHdc();
-            graphics.ReleaseHdc(hdcOfGraphics);
+            GraphicsState pageGraphicsState = null;
+            try { graphics.ReleaseHdc(graphics.GetHdc()); }
+            catch (MemberAccessException)
+            {
+                GdipReleaseDC(formatRange.hdc, formatRange.hdc);
+                pageGraphicsState = graphics.Save();
+                graphics.PageUnit = GraphicsUnit.Pixel;
+                graphics.ScaleTransform(PointsPerPageUnit, PointsPerPageUnit);
+            }
             StringFormat stringFormat = (StringFormat)StringFormat.GenericTypographic.Clone();
             stringFormat.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoWrap;
             try
@@ -235,12 +246,24 @@ namespace RichEdit32ApiClassLibrary
             }
             finally
             {
-                if (hdcOfGraphics == formatRange.hdc) GC.SuppressFinalize(graphics);
-                else graphics.Dispose();
+                if (pageGraphicsState == null) graphics.Dispose();
+                else
+                {
+                    graphics.Restore(pageGraphicsState);
+                    GdipGetDC(formatRange.hdc, out formatRange.hdc);
+                    GC.SuppressFinalize(graphics);
+                }
                 stringFormat.Dispose();
                 richTextBox.Select(nSelectionStart, nSelectionLength);
             }
         }
+
+        // libgdiplus の hdc は、それを取った Graphics そのものです。
+        [DllImport("gdiplus.dll")]
+        private static extern int GdipReleaseDC(IntPtr graphics, IntPtr hdc);
+
+        [DllImport("gdiplus.dll")]
+        private static extern int GdipGetDC(IntPtr graphics, out IntPtr hdc);
 
         private static bool IsBlank(char c)
         {

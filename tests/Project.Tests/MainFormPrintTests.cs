@@ -1,0 +1,67 @@
+using System;
+using System.Diagnostics;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using MainFormClassLibrary;
+using Xunit;
+
+namespace Project.Tests
+{
+    public partial class MainFormTests
+    {
+        // The standard tool strip's print button on the PDF printer that .ci/run sets up (cups-pdf writes ~/PDF/*.pdf):
+        // the PDF holds every line once, in order, on as many pages as the preview lays out.
+        [Fact]
+        public void PrintButton_PrintsEveryLineOnceOnAsManyPagesAsThePreview()
+        {
+            string[] lines = Enumerable.Range(1, 150).Select(i => "Line " + i + " C Am F G7").ToArray();
+            File.WriteAllText(m_strTextFileName, string.Join("\r\n", lines));
+            string strPdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            DateTime printTime = DateTime.Now.AddSeconds(-1);
+            int nPreviewPages = 0;
+
+            Start(new[] { m_strTextFileName }, mainForm =>
+            {
+                PrintDocument printDocument = (PrintDocument)typeof(MainForm).GetField("m_PrintDocument", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mainForm);
+                PrintController printController = printDocument.PrintController;
+                PreviewPrintController previewPrintController = new PreviewPrintController();
+                printDocument.PrintController = previewPrintController;
+                printDocument.Print();
+                nPreviewPages = previewPrintController.GetPreviewPageInfo().Length;
+                printDocument.PrintController = printController;
+
+                ToolStrip standardToolStrip = (ToolStrip)mainForm.Controls["m_StandardToolStrip"];
+                standardToolStrip.Items["m_PrintButtonInStandardToolStrip"].PerformClick();
+                Exit(mainForm);
+            });
+
+            // cups-pdf writes the file a few seconds after the job; Ghostscript reads its text.
+            string strPdfFileName = null;
+            string strText = "";
+            for (int i = 0; (i < 60) && !strText.Contains(lines.Last()); i++)
+            {
+                Thread.Sleep(1000);
+                strPdfFileName = Directory.Exists(strPdfFolder) ? new DirectoryInfo(strPdfFolder).GetFiles("*.pdf").Where(file => file.LastWriteTime >= printTime).Select(file => file.FullName).FirstOrDefault() : null;
+                if (strPdfFileName != null) strText = ReadPdfText(strPdfFileName);
+            }
+            Assert.True(nPreviewPages > 1);
+            Assert.Equal(nPreviewPages, Regex.Matches(File.ReadAllText(strPdfFileName), "/Type */Page\\b").Count);
+            Assert.Equal(lines, strText.Split('\n').Select(line => line.Trim()).Where(line => line.Length > 0));
+        }
+
+        private static string ReadPdfText(string strFileName)
+        {
+            using (Process process = Process.Start(new ProcessStartInfo("gs", "-q -sDEVICE=txtwrite -o - \"" + strFileName + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                string strOutput = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return strOutput;
+            }
+        }
+    }
+}
