@@ -68,6 +68,8 @@ namespace MainFormClassLibrary
                 BackColorOfChordRichTextBox = m_OptionForm.BackColorOfChildForm,
                 BodyText = strBodyText
             };
+            // The keyword colour of the options, as their OK hands it to the open documents.
+            childForm.SetFont( m_OptionForm.InitialFont, m_OptionForm.InitialFontColor, m_OptionForm.KeyWordColor );
 
             // Called after the initializer has assigned BodyText, so the undo history starts with
             // the initial text already in place rather than offering its insertion as an edit.

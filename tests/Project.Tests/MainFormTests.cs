@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ChildFormClassLibrary;
 using MainFormClassLibrary;
+using OptionFormClassLibrary;
 using Xunit;
 
 namespace Project.Tests
@@ -121,8 +123,7 @@ namespace Project.Tests
             {
                 ChildForm childForm = Assert.IsType<ChildForm>(Assert.Single(mainForm.MdiChildren));
                 Assert.Equal(m_strTextFileName, childForm.FileName);
-                // Mono's RTF round trip ends the text with one more line break.
-                Assert.Equal("Dear FULL_NAME,\nthank you.", childForm.BodyText.TrimEnd('\n'));
+                Assert.Equal("Dear FULL_NAME,\nthank you.\n", childForm.BodyText);
                 Assert.Equal("MainFormTests.txt", childForm.Caption);
                 // The licence check found no key, and MainForm_Load has closed the splash.
                 Assert.True(mainForm.FreeVersion);
@@ -144,7 +145,7 @@ namespace Project.Tests
                 MenuItem(mainForm, "m_SaveMenuItemInMainMenuStrip").PerformClick();
 
                 Assert.False(childForm.Modified);
-                Assert.Equal("Hello. Dear FULL_NAME,\nthank you.", File.ReadAllText(m_strTextFileName).Replace("\r\n", "\n").TrimEnd('\n'));
+                Assert.Equal("Hello. Dear FULL_NAME,\nthank you.\n", File.ReadAllText(m_strTextFileName).Replace("\r\n", "\n"));
                 Exit(mainForm);
             });
         }
@@ -171,6 +172,27 @@ namespace Project.Tests
                 Assert.False(mainForm.Controls["m_StatusStrip"].Visible);
                 Assert.True(MenuItem(mainForm, "m_MenuItemVisibleLineOfLeftMarginInMainMenuStrip").Checked);
                 Assert.True(MenuItem(mainForm, "m_MenuItemVisibleToolBarInMainMenuStrip").Checked);
+                Exit(mainForm);
+            });
+        }
+
+        // The keyword colour saved in the options reaches the document that the next start opens, as MainForm makes it.
+        [Fact]
+        public void Start_ColoursTheKeywordsInTheSavedKeywordColour()
+        {
+            using (OptionForm optionForm = new OptionForm())
+            {
+                optionForm.Controls.Find("m_ButtonKeyWordColor", true)[0].BackColor = Color.Green;
+                Assert.Equal(1, optionForm.SaveOption(Path.Combine(Application.StartupPath, s_strConfigFilePattern.Replace("*", "Option"))));
+            }
+
+            Start(new[] { m_strTextFileName }, mainForm =>
+            {
+                ChildForm childForm = (ChildForm)mainForm.ActiveMdiChild;
+                childForm.SelectionStart = 5;
+                childForm.SelectionLength = 9;
+                Assert.Equal("FULL_NAME", childForm.SelectedText);
+                Assert.Equal(Color.Green.ToArgb(), childForm.SelectionColor.ToArgb());
                 Exit(mainForm);
             });
         }
