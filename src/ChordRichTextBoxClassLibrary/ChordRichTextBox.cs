@@ -881,6 +881,45 @@ namespace ChordRichTextBoxClassLibrary
         }
 
         /// <summary>
+        /// リッチテキスト形式のテキストです（Mono の書いた RTF は MendMonoRtf で直します）。
+        /// </summary>
+        public new string Rtf
+        {
+            get { return MendMonoRtf(base.Rtf); }
+            set { base.Rtf = MendMonoRtf(value); }
+        }
+
+        /// <summary>
+        /// 選択しているリッチテキスト形式のテキストです（Mono の書いた RTF は MendMonoRtf で直します）。
+        /// </summary>
+        public new string SelectedRtf
+        {
+            get { return MendMonoRtf(base.SelectedRtf); }
+            set
+            {
+                // Mono raises TextChanged for SelectedRtf, which Windows' RichEdit does not; the line is not
+                // recoloured then (that recursed, and undid the formatting written).
+                bool fOnTextChanged = m_fOnTextChanged;
+                m_fOnTextChanged = false;
+                base.SelectedRtf = MendMonoRtf(value);
+                m_fOnTextChanged = fOnTextChanged;
+            }
+        }
+
+        /// <summary>
+        /// Mono の RichTextBox が書いた RTF（\*\generator の印がある RTF）を、読み戻して同じテキストになる RTF に直します。
+        /// U+0100 以上の文字（\' と UTF-16 の 16 進。お は \'304A）を \uN? にし、テキストにない最後の段落記号を除きます。
+        /// 16 進は 4 桁まで読むため、U+0080～U+0FFF の文字のすぐ後の 0-9、A-F は取り違えます。印のない RTF はそのまま返します。
+        /// </summary>
+        private static string MendMonoRtf(string strRtf)
+        {
+            const string strMonoGenerator = @"{\*\generator Mono RichTextBox;}";
+            if ((strRtf == null) || !strRtf.Contains(strMonoGenerator)) return strRtf;
+            strRtf = Regex.Replace(strRtf.Replace(strMonoGenerator, string.Empty), @"\\'([0-9A-F]{3,4})", match => @"\u" + Convert.ToInt32(match.Groups[1].Value, 16) + "?");
+            return Regex.Replace(strRtf, @"(?<!(?<!\\par)\n)\\par(\s*}\s*)$", "$1");
+        }
+
+        /// <summary>
         /// 直前の編集操作を取り消します。
         /// </summary>
         public new void Undo()
@@ -1067,6 +1106,9 @@ namespace ChordRichTextBoxClassLibrary
             RedrawSyntaxHighLightKeywords(0, m_TempRichTextBox.Text, true);
             m_TempRichTextBox.SelectAll();
             m_TempRichTextBox.Copy();
+            // The RTF that Mono's Copy put on the clipboard is mended as Rtf and SelectedRtf mend it.
+            string strRtf = (string)Clipboard.GetData(DataFormats.Rtf);
+            if (strRtf != MendMonoRtf(strRtf)) Clipboard.SetData(DataFormats.Rtf, MendMonoRtf(strRtf));
 
             // m_fOnTextChanged is off, so OnTextChanged does not recolour on its own during the
             // paste.
@@ -1751,15 +1793,7 @@ namespace ChordRichTextBoxClassLibrary
                 Select(nSyntaxHighLightLineStart, strSyntaxHighLightLine.Length);
 
                 //テンポラリー RichTextBox のテキストをコントールに反映する
-                // The write-back itself raises TextChanged under Mono; with m_fOnTextChanged off it
-                // is not recoloured again, which would recurse without end.
-                // Mono's SelectedRtf also ends with a paragraph mark that the selection does not
-                // hold; written back, it added a line break, or threw before the text's last line
-                // break, so the one mark too many is left out.
-                bool fOnTextChanged = m_fOnTextChanged;
-                m_fOnTextChanged = false;
-                SelectedRtf = Regex.Replace(m_TempRichTextBox.SelectedRtf, @"\\par\s*}\s*$", "}");
-                m_fOnTextChanged = fOnTextChanged;
+                SelectedRtf = m_TempRichTextBox.SelectedRtf;
             }
             
             return nKeywords;
@@ -2546,7 +2580,8 @@ namespace ChordRichTextBoxClassLibrary
                 m_TempRichTextBox.Rtf = SelectedRtf;
                 if (m_TempRichTextBox.TextLength < SelectedText.Length) m_TempRichTextBox.AppendText(SelectedText.Substring(m_TempRichTextBox.TextLength));
 
-                m_TempRichTextBox.SelectAll();
+                // Mono's SelectAll leaves an empty selection right after Rtf is set, so the whole text is selected by range.
+                m_TempRichTextBox.Select(0, m_TempRichTextBox.TextLength);
                 bool fUpdated = false;
                 if ((m_TempRichTextBox.SelectionFont != null) && (!m_TempRichTextBox.SelectionFont.Equals(font)))
                 {

@@ -72,8 +72,7 @@ public class DocumentTests : IDisposable
         string strFileName = Path.Combine(m_strDir, "a.txt");
         File.WriteAllText(strFileName, "Dear FULL_NAME,\nThank you.", Encoding.Unicode);
         ChildForm childForm = Open(strFileName);
-        // Mono's Rtf adds a line break at the end of the text on every load.
-        Assert.Equal("Dear FULL_NAME,\nThank you.", childForm.BodyText.TrimEnd('\n'));
+        Assert.Equal("Dear FULL_NAME,\nThank you.", childForm.BodyText);
         Assert.Equal("a.txt", childForm.Caption);
 
         // Save As, as MainForm does it: the dialog offers the document's encoding and the user picks another.
@@ -95,9 +94,27 @@ public class DocumentTests : IDisposable
 
         Assert.Equal(new byte[] { 0xFE, 0xFF }, File.ReadAllBytes(strSaved).Take(2));
         Assert.Equal("b.txt", childForm.Caption);
-        Assert.Equal(childForm.BodyText, Open(strSaved).BodyText.Substring(0, childForm.BodyText.Length));
+        Assert.Equal(childForm.BodyText, Open(strSaved).BodyText);
         Assert.Equal(new[] { strSaved, strFileName },
                      m_FilesHistoryMenuItem.DropDownItems.Cast<ToolStripItem>().Select(item => (string)item.Tag));
+    }
+
+    // Japanese text, ruled lines and a keyword through the load's RTF copy and the keyword write-back of an edit
+    // (Mono writes each character above U+00FF as \' and its UTF-16 hex, and one paragraph mark too many).
+    [Fact]
+    public void JapaneseTextComesBackUnchangedThroughLoadWriteBackAndSave()
+    {
+        string strFileName = Path.Combine(m_strDir, "a.txt");
+        byte[] bytes = Encoding.GetEncoding("Shift_JIS").GetBytes("お客様 FULL_NAME 様\r\n│ド レ ミ│\r\n");
+        File.WriteAllBytes(strFileName, bytes);
+        ChildForm childForm = Open(strFileName);
+        Assert.Equal("お客様 FULL_NAME 様\n│ド レ ミ│\n", childForm.BodyText);
+
+        childForm.SelectionStart = 4;
+        childForm.SelectionLength = 9;
+        childForm.SelectedText = "FULL_NAME";
+        Assert.Equal(1, childForm.SaveFile());
+        Assert.Equal(bytes, File.ReadAllBytes(strFileName));
     }
 
     [Fact]
@@ -165,7 +182,7 @@ public class DocumentTests : IDisposable
             replaceForm.Controls["m_ComboBoxStringToReplace"].Text = "cow";
             OnModal(form => form.Close());
             ((Button)replaceForm.Controls["m_ButtonReplaceAll"]).PerformClick();
-            Assert.Equal("cow dog cow\ncow bird", childForm.BodyText.TrimEnd('\n'));
+            Assert.Equal("cow dog cow\ncow bird", childForm.BodyText);
 
             childForm.SelectionStart = 0;
             childForm.SelectionLength = 8;
@@ -174,7 +191,7 @@ public class DocumentTests : IDisposable
             replaceForm.Controls["m_ComboBoxStringToReplace"].Text = "pig";
             OnModal(form => form.Close());
             ((Button)replaceForm.Controls["m_ButtonReplaceAll"]).PerformClick();
-            Assert.Equal("pig dog cow\ncow bird", childForm.BodyText.TrimEnd('\n'));
+            Assert.Equal("pig dog cow\ncow bird", childForm.BodyText);
         }
     }
 

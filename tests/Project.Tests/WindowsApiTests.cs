@@ -45,6 +45,24 @@ namespace Project.Tests
             }
         }
 
+        // Format > フォント's OK (SetSelectionFont with the dialog's font and colour) on a selected chord, through the
+        // temp box: Mono's SelectAll selects nothing right after Rtf is set, and the chord was deleted.
+        [Fact]
+        public void SetSelectionFontWithColourKeepsTheSelectedText()
+        {
+            using (Form form = new Form())
+            {
+                ChordRichTextBox chordRichTextBox = CreateShownChordRichTextBox(form, "Hello world C Am7 text");
+                chordRichTextBox.Select(12, 1);
+
+                Assert.Equal(1, chordRichTextBox.SetSelectionFont(new Font("DejaVu Serif", 14), Color.Blue));
+
+                Assert.Equal("Hello world C Am7 text", chordRichTextBox.Text);
+                chordRichTextBox.Select(12, 1);
+                Assert.Equal(new object[] { "DejaVu Serif", 14f, Color.Blue.ToArgb() }, new object[] { chordRichTextBox.SelectionFont.Name, chordRichTextBox.SelectionFont.SizeInPoints, chordRichTextBox.SelectionColor.ToArgb() });
+            }
+        }
+
         // MainForm.PrintDocument_PrintPage's loop over ChordRichTextBox.PrintPage (EM_FORMATRANGE): each page starts
         // where the last one stopped, at the start of a line, has ink on it, and the last page ends the text.
         [Fact]
