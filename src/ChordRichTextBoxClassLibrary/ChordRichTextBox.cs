@@ -1108,7 +1108,8 @@ namespace ChordRichTextBoxClassLibrary
             m_TempRichTextBox.Copy();
             // The RTF that Mono's Copy put on the clipboard is mended as Rtf and SelectedRtf mend it.
             string strRtf = (string)Clipboard.GetData(DataFormats.Rtf);
-            if (strRtf != MendMonoRtf(strRtf)) Clipboard.SetData(DataFormats.Rtf, MendMonoRtf(strRtf));
+            string strMendedRtf = MendMonoRtf(strRtf);
+            if (strMendedRtf != strRtf) Clipboard.SetData(DataFormats.Rtf, strMendedRtf);
 
             // m_fOnTextChanged is off, so OnTextChanged does not recolour on its own during the
             // paste.

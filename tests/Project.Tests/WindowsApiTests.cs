@@ -63,6 +63,23 @@ namespace Project.Tests
             }
         }
 
+        // Edit > テキストのみ貼り付け at the end of the text: the keyword-coloured copy goes through the clipboard as RTF,
+        // which Mono's Copy ends with a paragraph mark too many.
+        [Fact]
+        public void PasteTextAtTheEndAddsNoLineBreak()
+        {
+            using (Form form = new Form())
+            {
+                ChordRichTextBox chordRichTextBox = CreateShownChordRichTextBox(form, "Dear ");
+                chordRichTextBox.Select(5, 0);
+                Clipboard.SetText("FULL_NAME");
+
+                chordRichTextBox.PasteText();
+
+                Assert.Equal("Dear FULL_NAME", chordRichTextBox.Text);
+            }
+        }
+
         // MainForm.PrintDocument_PrintPage's loop over ChordRichTextBox.PrintPage (EM_FORMATRANGE): each page starts
         // where the last one stopped, at the start of a line, has ink on it, and the last page ends the text.
         [Fact]
