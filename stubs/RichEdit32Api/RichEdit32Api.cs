@@ -150,9 +150,9 @@ namespace RichEdit32ApiClassLibrary
             int nSelectionStart = richTextBox.SelectionStart;
             int nSelectionLength = richTextBox.SelectedText.Length;  //Mono の SelectionLength は改行を２文字と数える
 
-            // 座標はページの単位（1/100 インチ）で、libgdiplus は PageUnit を文字列の描画に使わないため変えない。
+            // 座標はページの単位（1/100 インチ）で、libgdiplus は PageUnit を文字列の描画に使わない。
             // Mono では、プリンタの Graphics の hdc から、hdc を取られたままのその Graphics が返る（GetHdc は ObjectBusy。破棄しない）。
-            // その時は並べる間だけ hdc を返し、印刷プレビューと同じ寸法で並べ（PageUnit の Pixel は 1/96 インチ）、
+            // その時は並べる間だけ hdc を返し、印刷プレビューと同じ寸法で測り（PageUnit の Pixel は 1/96 インチ）、
             // ポイントで描かれる文字列をページの単位に縮める。
             Graphics graphics = Graphics.FromHdc(formatRange.hdc);
             GraphicsState pageGraphicsState = null;
