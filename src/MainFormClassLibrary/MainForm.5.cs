@@ -93,7 +93,11 @@ namespace MainFormClassLibrary
 				// The preview dialog is given the main window's position and size, so it opens
 				// over the editor.
 				m_PrintPreviewDialog.SetDesktopBounds( Left, Top, Width, Height );
+				// Mono's preview leaves its own preview controller on the document, so the controller
+				// found is put back for the next print (Windows' preview does so itself).
+				PrintController printController = m_PrintDocument.PrintController;
 				m_PrintPreviewDialog.ShowDialog( this );
+				m_PrintDocument.PrintController = printController;
 			}
 			catch (Exception)
 			{

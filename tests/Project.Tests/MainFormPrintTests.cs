@@ -21,7 +21,6 @@ namespace Project.Tests
         {
             string[] lines = Enumerable.Range(1, 150).Select(i => "Line " + i + " C Am F G7").ToArray();
             File.WriteAllText(m_strTextFileName, string.Join("\r\n", lines));
-            string strPdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
             DateTime printTime = DateTime.Now.AddSeconds(-1);
             int nPreviewPages = 0;
 
@@ -40,18 +39,51 @@ namespace Project.Tests
                 Exit(mainForm);
             });
 
-            // cups-pdf writes the file a few seconds after the job; Ghostscript reads its text.
+            string strText;
+            string strPdfFileName = WaitForPdf(printTime, lines.Last(), out strText);
+            Assert.True(nPreviewPages > 1);
+            Assert.Equal(nPreviewPages, Regex.Matches(File.ReadAllText(strPdfFileName), "/Type */Page\\b").Count);
+            Assert.Equal(lines, strText.Split('\n').Select(line => line.Trim()).Where(line => line.Length > 0));
+        }
+
+        // Mono's preview leaves its preview controller on the document: a print after a preview still reaches the printer.
+        [Fact]
+        public void PrintButton_AfterAPreviewPrintsOnThePrinter()
+        {
+            string[] lines = Enumerable.Range(1, 60).Select(i => "Line " + i + " C Am F G7").ToArray();
+            File.WriteAllText(m_strTextFileName, string.Join("\r\n", lines));
+            DateTime printTime = DateTime.Now.AddSeconds(-1);
+
+            Start(new[] { m_strTextFileName }, mainForm =>
+            {
+                // Start's timer does not tick while its own handler runs the preview's modal loop.
+                System.Windows.Forms.Timer closeTimer = new System.Windows.Forms.Timer { Interval = 1000 };
+                closeTimer.Tick += (sender, e) => { closeTimer.Dispose(); Application.OpenForms.OfType<PrintPreviewDialog>().Single().Close(); };
+                closeTimer.Start();
+                MenuItem(mainForm, "m_MenuItemShowPrintPreviewInMainMenuStrip").PerformClick();
+                ToolStrip standardToolStrip = (ToolStrip)mainForm.Controls["m_StandardToolStrip"];
+                standardToolStrip.Items["m_PrintButtonInStandardToolStrip"].PerformClick();
+                Exit(mainForm);
+            });
+
+            string strText;
+            Assert.NotNull(WaitForPdf(printTime, lines.Last(), out strText));
+            Assert.Equal(lines, strText.Split('\n').Select(line => line.Trim()).Where(line => line.Length > 0));
+        }
+
+        // cups-pdf writes the file a few seconds after the job; Ghostscript reads its text.
+        private static string WaitForPdf(DateTime printTime, string strLastLine, out string strText)
+        {
+            string strPdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
             string strPdfFileName = null;
-            string strText = "";
-            for (int i = 0; (i < 60) && !strText.Contains(lines.Last()); i++)
+            strText = "";
+            for (int i = 0; (i < 60) && !strText.Contains(strLastLine); i++)
             {
                 Thread.Sleep(1000);
                 strPdfFileName = Directory.Exists(strPdfFolder) ? new DirectoryInfo(strPdfFolder).GetFiles("*.pdf").Where(file => file.LastWriteTime >= printTime).Select(file => file.FullName).FirstOrDefault() : null;
                 if (strPdfFileName != null) strText = ReadPdfText(strPdfFileName);
             }
-            Assert.True(nPreviewPages > 1);
-            Assert.Equal(nPreviewPages, Regex.Matches(File.ReadAllText(strPdfFileName), "/Type */Page\\b").Count);
-            Assert.Equal(lines, strText.Split('\n').Select(line => line.Trim()).Where(line => line.Length > 0));
+            return strPdfFileName;
         }
 
         private static string ReadPdfText(string strFileName)
