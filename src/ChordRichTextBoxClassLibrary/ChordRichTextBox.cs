@@ -38,7 +38,7 @@ namespace ChordRichTextBoxClassLibrary
             // The temp box is a scratch copy used for colouring, searching and bulk edits before
             // the result goes back into the control as RTF. WordWrap is off, so its
             // GetLineFromCharIndex counts hard lines and agrees with its Lines array.
-            m_TempRichTextBox = new RichTextBox();
+            m_TempRichTextBox = new TempRichTextBox();
             m_TempRichTextBox.WordWrap = false;
             m_strLastError = string.Empty;
 
@@ -421,6 +421,40 @@ namespace ChordRichTextBoxClassLibrary
         /// </summary>
         /// <returns>入力位置の終端を返します。</returns>
         public int SelectionEnd { get { return SelectionStart + SelectionLength - 1; } }
+
+        /// <summary>
+        /// 選択範囲の文字数を取得または設定します（Mono では、改行を１文字と数える SelectedText の文字数を返します）。
+        /// </summary>
+        public override int SelectionLength
+        {
+            get { return GetSelectionLength(this, base.SelectionLength); }
+            set { base.SelectionLength = value; }
+        }
+
+        /// <summary>
+        /// テンポラリー RichTextBox です。SelectionLength を ChordRichTextBox と同じく数えます。
+        /// </summary>
+        private class TempRichTextBox : RichTextBox
+        {
+            public override int SelectionLength
+            {
+                get { return GetSelectionLength(this, base.SelectionLength); }
+                set { base.SelectionLength = value; }
+            }
+        }
+
+        private static readonly bool m_fMonoRuntime = Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>
+        /// 選択範囲の文字数を返します。Mono の SelectionLength は改行を２文字と数えるため、Mono では SelectedText の文字数を返します。
+        /// </summary>
+        /// <param name="rtb">RichTextBox オブジェクト</param>
+        /// <param name="nSelectionLength">RichTextBox の SelectionLength</param>
+        /// <returns>選択範囲の文字数を返します。</returns>
+        private static int GetSelectionLength(RichTextBox rtb, int nSelectionLength)
+        {
+            return m_fMonoRuntime ? rtb.SelectedText.Length : nSelectionLength;
+        }
 
         /// <summary>
         /// テキストボックス内の現在の行数を取得します。

@@ -17,8 +17,6 @@ using Xunit;
 namespace Project.Tests
 {
     // Play and SMF creation go through ChordRichTextBox.PlayText / CreateSmf with the arguments ChildForm passes.
-    // The lines played end in a comment: under Mono a selection that takes in a line break reports one character too
-    // many in SelectionLength, which ChordRichTextBox.SelectRightWordEx then indexes past.
     public class TextMidiTests
     {
         private static uint NoteOn(int nChannel, int nNoteNo, int nVelocity) { return (uint)(0x90 | nChannel | (nNoteNo << 8) | (nVelocity << 16)); }
@@ -87,10 +85,10 @@ namespace Project.Tests
         {
             using (FormEx form = new FormEx())
             {
-                ChordRichTextBox chordRichTextBox = CreateDocument(form, "Tempo = 600 // fast\nTrack2 // melody\nTone = 5 // tone\nC4 48 R 48 E4 48 // notes\nChordTrack // chords\nG7 96 NC 48 // end\n");
+                ChordRichTextBox chordRichTextBox = CreateDocument(form, "Tempo = 600 // fast\nTrack2\nTone = 5\nC4 48 R 48 E4 48\nChordTrack // chords\nG7 96 NC 48\n");
 
                 // From Track2 to the next track command: the track's tone before the caret (none: program 1), the
-                // Tone command, then each note on and off in turn.
+                // Tone command, then each note on and off in turn, also where a line ends right after its last word.
                 WinmmApi.ClearSentMessages();
                 chordRichTextBox.SelectionStart = chordRichTextBox.Text.IndexOf("Track2");
                 Assert.Equal(1, chordRichTextBox.PlayText(TimeBase.TimeBase480, MiddleC.C4, 0, 48));

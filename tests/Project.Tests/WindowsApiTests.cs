@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using ChordRichTextBoxClassLibrary;
+using FormExClassLibrary;
 using Xunit;
 
 namespace Project.Tests
@@ -60,6 +61,29 @@ namespace Project.Tests
                 Assert.Equal("Hello world C Am7 text", chordRichTextBox.Text);
                 chordRichTextBox.Select(12, 1);
                 Assert.Equal(new object[] { "DejaVu Serif", 14f, Color.Blue.ToArgb() }, new object[] { chordRichTextBox.SelectionFont.Name, chordRichTextBox.SelectionFont.SizeInPoints, chordRichTextBox.SelectionColor.ToArgb() });
+            }
+        }
+
+        // Format > コードフォント without a selection (SetAllChordsFont) on lines that end right after their last word:
+        // the word scan read Mono's SelectionLength, which counts a line break twice, past SelectedText.
+        [Fact]
+        public void SetChordFontWithoutASelectionSetsTheFontOfEveryChordAndKeepsTheText()
+        {
+            using (FormEx form = new FormEx())
+            {
+                const string strText = "Intro C Am7 G7 text NC F#m\nDm7 x\n";
+                ChordRichTextBox chordRichTextBox = CreateShownChordRichTextBox(form, strText);
+                chordRichTextBox.Select(0, 0);
+
+                Assert.Equal(6, chordRichTextBox.SetChordFont(new Font("DejaVu Serif", 16), Color.Red));
+
+                Assert.Equal(strText, chordRichTextBox.Text);
+                foreach (string strWord in new[] { "Intro", "Am7", "G7", "text", "NC", "F#m", "Dm7" })
+                {
+                    chordRichTextBox.Select(strText.IndexOf(strWord), strWord.Length);
+                    bool fChord = strWord != "Intro" && strWord != "text";
+                    Assert.Equal(new object[] { strWord, fChord, fChord }, new object[] { strWord, chordRichTextBox.SelectionFont.SizeInPoints == 16f, chordRichTextBox.SelectionColor.ToArgb() == Color.Red.ToArgb() });
+                }
             }
         }
 
