@@ -423,12 +423,13 @@ namespace ChordRichTextBoxClassLibrary
         public int SelectionEnd { get { return SelectionStart + SelectionLength - 1; } }
 
         /// <summary>
-        /// 選択範囲の文字数を取得または設定します（Mono では、改行を１文字と数える SelectedText の文字数を返します）。
+        /// 選択範囲の文字数を取得または設定します（Mono では、改行を１文字と数える SelectedText の文字数を返します。
+        /// また Mono の Select は前の選択範囲によって空の選択範囲を残すことがあるため、Mono では 0 を設定してから設定します）。
         /// </summary>
         public override int SelectionLength
         {
             get { return GetSelectionLength(this, base.SelectionLength); }
-            set { base.SelectionLength = value; }
+            set { if (m_fMonoRuntime) base.SelectionLength = 0; base.SelectionLength = value; }
         }
 
         /// <summary>
@@ -439,7 +440,7 @@ namespace ChordRichTextBoxClassLibrary
             public override int SelectionLength
             {
                 get { return GetSelectionLength(this, base.SelectionLength); }
-                set { base.SelectionLength = value; }
+                set { if (m_fMonoRuntime) base.SelectionLength = 0; base.SelectionLength = value; }
             }
         }
 
@@ -935,9 +936,30 @@ namespace ChordRichTextBoxClassLibrary
                 // recoloured then (that recursed, and undid the formatting written).
                 bool fOnTextChanged = m_fOnTextChanged;
                 m_fOnTextChanged = false;
-                base.SelectedRtf = MendMonoRtf(value);
+                string strRtf = MendMonoRtf(value);
+                // Mono ends the first paragraph of its RTF at the end of the caret's line: unless the selection ends
+                // the text, a line break is put in its place first (the selection is deleted before, as Mono throws
+                // when a focused box replaces a selection within a line by a line break), which that paragraph
+                // mark then takes.
+                if (IsMonoRtf(value) && Regex.IsMatch(strRtf, @"\\par(?![a-z])") && (SelectionStart + SelectionLength < TextLength))
+                {
+                    SelectedText = string.Empty;
+                    SelectedText = "\n";
+                    Select(SelectionStart - 1, 0);
+                }
+                base.SelectedRtf = strRtf;
                 m_fOnTextChanged = fOnTextChanged;
             }
+        }
+
+        private const string MonoGenerator = @"{\*\generator Mono RichTextBox;}";
+
+        /// <summary>
+        /// Mono の RichTextBox が書いた RTF（\*\generator の印がある RTF）かどうかを返します。
+        /// </summary>
+        private static bool IsMonoRtf(string strRtf)
+        {
+            return (strRtf != null) && strRtf.Contains(MonoGenerator);
         }
 
         /// <summary>
@@ -947,9 +969,8 @@ namespace ChordRichTextBoxClassLibrary
         /// </summary>
         private static string MendMonoRtf(string strRtf)
         {
-            const string strMonoGenerator = @"{\*\generator Mono RichTextBox;}";
-            if ((strRtf == null) || !strRtf.Contains(strMonoGenerator)) return strRtf;
-            strRtf = Regex.Replace(strRtf.Replace(strMonoGenerator, string.Empty), @"\\'([0-9A-F]{3,4})", match => @"\u" + Convert.ToInt32(match.Groups[1].Value, 16) + "?");
+            if (!IsMonoRtf(strRtf)) return strRtf;
+            strRtf = Regex.Replace(strRtf.Replace(MonoGenerator, string.Empty), @"\\'([0-9A-F]{3,4})", match => @"\u" + Convert.ToInt32(match.Groups[1].Value, 16) + "?");
             return Regex.Replace(strRtf, @"(?<!(?<!\\par)\n)\\par(\s*}\s*)$", "$1");
         }
 
@@ -1080,6 +1101,9 @@ namespace ChordRichTextBoxClassLibrary
                         PasteImage(name);
                     }
                 }
+                // Mono's RTF is written through SelectedRtf, which mends it and sets its lines where Windows sets them.
+                else if (IsMonoRtf(ido.GetData(DataFormats.Rtf) as string))
+                    SelectedRtf = (string)ido.GetData(DataFormats.Rtf);
                 else
                     base.Paste();
             }
@@ -1134,16 +1158,12 @@ namespace ChordRichTextBoxClassLibrary
             // The clipboard is overwritten with the coloured copy from the temp box, and that copy
             // is what gets pasted.
             m_TempRichTextBox.Clear();
-            m_TempRichTextBox.Paste(DataFormats.GetFormat(DataFormats.Text));
+            m_TempRichTextBox.Paste(DataFormats.GetFormat(DataFormats.UnicodeText));
             m_TempRichTextBox.SelectAll();
             m_TempRichTextBox.SelectionColor = ForeColor;
             RedrawSyntaxHighLightKeywords(0, m_TempRichTextBox.Text, true);
             m_TempRichTextBox.SelectAll();
             m_TempRichTextBox.Copy();
-            // The RTF that Mono's Copy put on the clipboard is mended as Rtf and SelectedRtf mend it.
-            string strRtf = (string)Clipboard.GetData(DataFormats.Rtf);
-            string strMendedRtf = MendMonoRtf(strRtf);
-            if (strMendedRtf != strRtf) Clipboard.SetData(DataFormats.Rtf, strMendedRtf);
 
             // m_fOnTextChanged is off, so OnTextChanged does not recolour on its own during the
             // paste.
@@ -1154,7 +1174,10 @@ namespace ChordRichTextBoxClassLibrary
             int nCurrentLineNo = GetLineFromCharIndex(nSelectionStart1);
             m_fOnTextChanged = false;
             BeginUpdate();
-            base.Paste(DataFormats.GetFormat(DataFormats.Rtf));
+            // The RTF that Mono's Copy put on the clipboard is written as ChordRichTextBox.Paste writes it.
+            string strRtf = (string)Clipboard.GetData(DataFormats.Rtf);
+            if (IsMonoRtf(strRtf)) SelectedRtf = strRtf;
+            else base.Paste(DataFormats.GetFormat(DataFormats.Rtf));
             int nSelectionStart2 = SelectionStart;
             int nSelectionLength2 = SelectionLength;
             int nPasteLineNo = GetLineFromCharIndex(nSelectionStart2);

@@ -184,14 +184,15 @@ public class DocumentTests : IDisposable
             ((Button)replaceForm.Controls["m_ButtonReplaceAll"]).PerformClick();
             Assert.Equal("cow dog cow\ncow bird", childForm.BodyText);
 
-            childForm.SelectionStart = 0;
-            childForm.SelectionLength = 8;
+            // A selection over two lines: "dog cow\ncow".
+            childForm.SelectionStart = 4;
+            childForm.SelectionLength = 11;
             ((CheckBox)replaceForm.Controls["m_CheckBoxFindInSelection"]).Checked = true;
             replaceForm.Controls["m_ComboBoxStringToFind"].Text = "cow";
             replaceForm.Controls["m_ComboBoxStringToReplace"].Text = "pig";
             OnModal(form => form.Close());
             ((Button)replaceForm.Controls["m_ButtonReplaceAll"]).PerformClick();
-            Assert.Equal("pig dog cow\ncow bird", childForm.BodyText);
+            Assert.Equal("cow dog pig\npig bird", childForm.BodyText);
         }
     }
 

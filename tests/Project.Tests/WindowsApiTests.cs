@@ -16,8 +16,10 @@ namespace Project.Tests
         {
             ChordRichTextBox chordRichTextBox = new ChordRichTextBox();
             chordRichTextBox.Dock = DockStyle.Fill;
+            chordRichTextBox.WordWrap = false;  // as ChildForm sets it
             form.Controls.Add(chordRichTextBox);
             form.Show();
+            chordRichTextBox.Focus();
             chordRichTextBox.Text = strText;
             return chordRichTextBox;
         }
@@ -64,6 +66,47 @@ namespace Project.Tests
             }
         }
 
+        // Format > フォント on a selection over two lines: Mono put the line break of the RTF written back at the end of
+        // the caret's line ("abcf\ndeghi").
+        [Fact]
+        public void SetSelectionFontOnTwoLinesKeepsTheLineBreaks()
+        {
+            using (Form form = new Form())
+            {
+                ChordRichTextBox chordRichTextBox = CreateShownChordRichTextBox(form, "abc\ndef\nghi\n");
+                chordRichTextBox.Select(1, 5);
+
+                Assert.Equal(1, chordRichTextBox.SetSelectionFont(new Font("DejaVu Serif", 16), Color.Blue));
+
+                Assert.Equal("abc\ndef\nghi\n", chordRichTextBox.Text);
+                chordRichTextBox.Select(1, 5);
+                Assert.Equal(new object[] { 16f, Color.Blue.ToArgb() }, new object[] { chordRichTextBox.SelectionFont.SizeInPoints, chordRichTextBox.SelectionColor.ToArgb() });
+                chordRichTextBox.Select(6, 1);
+                Assert.NotEqual(16f, chordRichTextBox.SelectionFont.SizeInPoints);
+            }
+        }
+
+        // Edit > 貼り付け (PasteText) and the tool strip's 貼り付け (Paste) of two copied lines into a line.
+        [Fact]
+        public void PastingTwoLinesIntoALineKeepsTheRestOfTheLineAfterThem()
+        {
+            using (Form form = new Form())
+            {
+                ChordRichTextBox chordRichTextBox = CreateShownChordRichTextBox(form, "abc\ndef\nghi\n");
+                foreach (Action paste in new Action[] { chordRichTextBox.PasteText, chordRichTextBox.Paste })
+                {
+                    chordRichTextBox.Text = "abc\ndef\nghi\n";
+                    chordRichTextBox.Select(1, 5);
+                    chordRichTextBox.Copy();
+                    chordRichTextBox.Select(9, 0);
+
+                    paste();
+
+                    Assert.Equal("abc\ndef\ngbc\ndehi\n", chordRichTextBox.Text);
+                }
+            }
+        }
+
         // Format > コードフォント without a selection (SetAllChordsFont) on lines that end right after their last word:
         // the word scan read Mono's SelectionLength, which counts a line break twice, past SelectedText.
         [Fact]
@@ -88,19 +131,21 @@ namespace Project.Tests
         }
 
         // Edit > テキストのみ貼り付け at the end of the text: the keyword-coloured copy goes through the clipboard as RTF,
-        // which Mono's Copy ends with a paragraph mark too many.
+        // which Mono's Copy ends with a paragraph mark too many; Mono's clipboard Text format is ANSI.
         [Fact]
-        public void PasteTextAtTheEndAddsNoLineBreak()
+        public void PasteTextAtTheEndAddsNoLineBreakAndColoursTheKeyword()
         {
             using (Form form = new Form())
             {
                 ChordRichTextBox chordRichTextBox = CreateShownChordRichTextBox(form, "Dear ");
                 chordRichTextBox.Select(5, 0);
-                Clipboard.SetText("FULL_NAME");
+                Clipboard.SetText("お客様 FULL_NAME 様");
 
                 chordRichTextBox.PasteText();
 
-                Assert.Equal("Dear FULL_NAME", chordRichTextBox.Text);
+                Assert.Equal("Dear お客様 FULL_NAME 様", chordRichTextBox.Text);
+                chordRichTextBox.Select(9, 9);
+                Assert.Equal(chordRichTextBox.SyntaxHighLightSettings.KeywordColor.ToArgb(), chordRichTextBox.SelectionColor.ToArgb());
             }
         }
 
