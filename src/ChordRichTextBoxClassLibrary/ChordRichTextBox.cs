@@ -1090,6 +1090,7 @@ namespace ChordRichTextBoxClassLibrary
             try
             {
                 IDataObject ido = Clipboard.GetDataObject();
+                string strRtf = ido.GetData(DataFormats.Rtf) as string;
                 // Files on the clipboard are pasted one by one as images, and a file that cannot
                 // be loaded as a Bitmap is skipped. Everything else uses the normal paste.
                 if (ido.GetDataPresent(DataFormats.FileDrop))
@@ -1102,8 +1103,8 @@ namespace ChordRichTextBoxClassLibrary
                     }
                 }
                 // Mono's RTF is written through SelectedRtf, which mends it and sets its lines where Windows sets them.
-                else if (IsMonoRtf(ido.GetData(DataFormats.Rtf) as string))
-                    SelectedRtf = (string)ido.GetData(DataFormats.Rtf);
+                else if (IsMonoRtf(strRtf))
+                    SelectedRtf = strRtf;
                 else
                     base.Paste();
             }
