@@ -411,6 +411,7 @@ namespace ChordRichTextBoxClassLibrary
             // effect. Assigning false alone does not, when the property already reads false.
             AutoWordSelection = true;
             AutoWordSelection = false;
+            base.OnGotFocus(e);
         }
 
         //
@@ -644,10 +645,10 @@ namespace ChordRichTextBoxClassLibrary
             {
                 // Ctrl+wheel changes Zoom by ZoomMin (10) per message and the message is not
                 // passed on, so the control's own Ctrl+wheel zoom does not also run. The high word
-                // of WParam is the signed wheel delta, and shifting the int right by 16 keeps its
-                // sign.
+                // of WParam's low 32 bits is the signed wheel delta, and shifting the int right by
+                // 16 keeps its sign.
                 if ((ModifierKeys & Keys.Control) == Keys.Control)
-                    Zoom += ((msg.WParam.ToInt32() >> 0x10) > 0) ? ZoomMin : -ZoomMin;
+                    Zoom += (((int)msg.WParam.ToInt64() >> 0x10) > 0) ? ZoomMin : -ZoomMin;
                 else
                     base.WndProc(ref msg);
             }
@@ -1711,6 +1712,7 @@ namespace ChordRichTextBoxClassLibrary
         /// </summary>
         public void UpdateSyntaxHighLightKeywords()
         {
+            m_strSyntaxHighLightKeywords = string.Empty;
             for (int i = 0; i < SyntaxHighLightSettings.Keywords.Count; i++)
             {
                 string strKeyword = SyntaxHighLightSettings.Keywords[i];
@@ -2051,11 +2053,11 @@ namespace ChordRichTextBoxClassLibrary
             {
                 if (CanOverwriteSave == false) throw new UserException(-1);
                 // Writes only when the text is modified or the file no longer exists; otherwise it
-                // returns 1 without touching the disk. It always writes plain text with
-                // m_Encoding.
+                // returns 1 without touching the disk. It writes in the file's format: rich text,
+                // or plain text with m_Encoding.
                 if (Modified || !File.Exists(m_strFileName))
                 {
-                    if (SaveFile(m_strFileName, m_Encoding) < 0) throw new UserException(-2);
+                    if (((m_RichTextBoxStreamType == RichTextBoxStreamType.RichText) ? SaveFile(m_strFileName) : SaveFile(m_strFileName, m_Encoding)) < 0) throw new UserException(-2);
                 }
             }
             catch (Exception) { nResult = -1; }

@@ -542,7 +542,10 @@ namespace FormCreateScriptClassLibrary
 					throw new UserException( 0 );
 				}
 
-				CreateScript();
+				// CreateScript shows its own error, so a failure keeps the dialog open with code 0.
+				if( CreateScript() < 0 ){
+					throw new UserException( 0 );
+				}
 			}
 			catch( UserException e ){
 				if( e.Code < 0 ){
@@ -550,7 +553,8 @@ namespace FormCreateScriptClassLibrary
 				}
 
 				// The Create button's DialogResult is OK, which would close the form. Resetting it
-				// to None keeps the dialog open after a validation error or a cancelled save.
+				// to None keeps the dialog open after a validation error, a cancelled save or a
+				// failed write.
 				this.DialogResult = DialogResult.None;
 			}
 		}
@@ -725,6 +729,17 @@ namespace FormCreateScriptClassLibrary
 			return iRet;
 		}
 
+		/// <summary>
+		/// PHP の文字列リテラル（chQuote で囲むもの）に入れる文字列の \ と chQuote を、
+		/// 二重引用符の場合は変数の展開を始める $ も、エスケープします。
+		/// </summary>
+		private static string EscapePhpString( string strText, char chQuote )
+		{
+			string strEscaped = strText.Replace( "\\", "\\\\" ).Replace( chQuote.ToString(), "\\" + chQuote );
+
+			return ( chQuote == '"' ) ? strEscaped.Replace( "$", "\\$" ) : strEscaped;
+		}
+
 		private int AppendSendMailFunction( ref StringBuilder strScript )
 		{
 			int iRet = 1;
@@ -748,19 +763,19 @@ namespace FormCreateScriptClassLibrary
 									m_SaveScriptFileDialog.EncodingMbStringName ) );
 				stringBuilder.Replace( "$subject  = \"\";",
 									string.Format( "$subject  = \"{0}\";",
-									Subject ) );
+									EscapePhpString( Subject, '"' ) ) );
 				stringBuilder.Replace( "$mailText = file_get_contents('');",
 									string.Format( "$mailText = file_get_contents('{0}');",
-									Path.GetFileName( m_TargetChildForm.FileName ) ) );
+									EscapePhpString( Path.GetFileName( m_TargetChildForm.FileName ), '\'' ) ) );
 				stringBuilder.Replace( "$mailFrom = \"From: \" . ",
 									"$mailFrom = \"From: \" . " +
 									string.Format( "mb_encode_mimeheader(\"{0}\") . ",
-									SenderName ) + 
+									EscapePhpString( SenderName, '"' ) ) + 
 									string.Format( "\" <{0}>\";",
-									SenderMailAddress ) );
+									EscapePhpString( SenderMailAddress, '"' ) ) );
 				stringBuilder.Replace( "$mailText = str_ireplace('SELLER_MAIL_ADDRESS',,$mailText);",
 									string.Format( "$mailText = str_ireplace('SELLER_MAIL_ADDRESS','{0}',$mailText);",
-									SenderMailAddress ) );
+									EscapePhpString( SenderMailAddress, '\'' ) ) );
 
 				strScript.AppendLine( stringBuilder.ToString() );
 			}

@@ -163,7 +163,7 @@ namespace GakkiMeClassLibrary
             // The caller starts just past an opening "<div", so that tag is not counted. Each
             // nested "<div" adds 1 and each "</div>" subtracts 1, and the first drop below zero is
             // the matching close. The return value is the index of that tag's '>': "</div>"
-            // starting at 100 gives 105.
+            // starting at 100 gives 105. Without a matching close it is -1.
             int nIndex = -1;
             try
             {
@@ -192,7 +192,7 @@ namespace GakkiMeClassLibrary
             {
                 nIndex = -1;
             }
-            return nIndex + "</div>".Length - 1;
+            return (nIndex < 0) ? -1 : nIndex + "</div>".Length - 1;
         }
 
         /// <summary>

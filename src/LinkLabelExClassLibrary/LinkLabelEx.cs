@@ -124,8 +124,10 @@ namespace LinkLabelExClassLibrary
       	/// </summary>
 		protected override void OnPreviewKeyDown(PreviewKeyDownEventArgs e)
 		{
-			// Enter opens the URL as a click does. The key is still passed on to the base handler.
-			if (e.KeyCode == Keys.Enter)
+			// Enter opens the URL as a click does, here only where the form's accept button takes the key;
+			// otherwise the base turns Enter into a link click, which opens it. The key is still passed on
+			// to the base handler.
+			if (e.KeyCode == Keys.Enter && FindForm() != null && FindForm().AcceptButton != null)
 			{
 				OpenUrl();
 			}

@@ -395,7 +395,7 @@ namespace MainFormClassLibrary
         private void MainForm_MdiChildCaptionChanged( object sender, EventArgs e )
         {
             // MDIウィンドウメニュー項目のテキスト設定
-            UpdateToolStripWindowMenuItemText( ActiveMdiChildBase );
+            UpdateToolStripWindowMenuItemText( sender as Form );
 
             // ファイルメニューを更新する
             UpdateFileMenuItemInMainMenuStrip();

@@ -579,9 +579,17 @@ namespace MainFormClassLibrary
 
                 SaveFormConfig( FormConfigFileName );
             } // try の終了
-            catch ( Exception )
+            catch ( UserExceptionClassLibrary.UserException )
             {
                 formClosingEventArgs.Cancel = true; // 破棄しない
+            } // catch の終了
+            catch ( Exception exception )
+            {
+                formClosingEventArgs.Cancel = true; // 破棄しない
+
+                // 設定の保存などに失敗した場合は、隠したウィンドウを元に戻して、エラーを知らせる。
+                this.Show();
+                ErrMsg( "終了処理を実行中にエラーが発生しました。" + Environment.NewLine + exception.Message );
             } // catch の終了
         } // メソッド MainForm_FormClosing
 

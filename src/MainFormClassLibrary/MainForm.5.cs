@@ -51,13 +51,13 @@ namespace MainFormClassLibrary
 					UpdateMdiChildMargin();
 					UpdateMdiChildPaperWidth();
 				}
-				else
+				else if ( RegionInfo.CurrentRegion.IsMetric )
 				{
 					// キャンセルされた場合は、余白を 1/100 インチ単位に戻す。
 					m_PrintDocument.DefaultPageSettings.Margins.Left = (int) Math.Round( m_PrintDocument.DefaultPageSettings.Margins.Left / 2.54 );
 					// Reverses the conversion above with the same rounding. For example, 254 /
 					// 2.54 = 100, and a margin of 33 becomes 84 and then comes back as 33. Only
-					// the cancel path converts back here.
+					// the cancel path in a metric region converts back here.
 					m_PrintDocument.DefaultPageSettings.Margins.Top = (int) Math.Round( m_PrintDocument.DefaultPageSettings.Margins.Top / 2.54 );
 					m_PrintDocument.DefaultPageSettings.Margins.Right = (int) Math.Round( m_PrintDocument.DefaultPageSettings.Margins.Right / 2.54 );
 					m_PrintDocument.DefaultPageSettings.Margins.Bottom = (int) Math.Round( m_PrintDocument.DefaultPageSettings.Margins.Bottom / 2.54 );
@@ -140,8 +140,8 @@ namespace MainFormClassLibrary
 				// プリンタの印刷可能範囲内に、有効な用紙幅が収めることができない場合は、例外が発生する。
 				if ( ! IsPrinterValid )
 				{
-					// A UserException here is shown to the user by the catch below. Any other
-					// exception during printing is swallowed without a message.
+					// A UserException here is shown to the user by the catch below, as is any other
+					// exception during printing.
 					throw new UserExceptionClassLibrary.UserException( -1, "印刷を実行することができません。" );
 				}
 
@@ -165,8 +165,9 @@ namespace MainFormClassLibrary
 			{
 				ErrMsg( exception.Message );
 			}
-			catch (Exception)
+			catch (Exception exception)
 			{
+				ErrMsg( "印刷を実行することができません。" + Environment.NewLine + exception.Message );
 			}
 		}
 

@@ -785,7 +785,7 @@ namespace MainFormClassLibrary
                 // - 50) * 96 / 100 = 745.92, which rounds to 746.
                 m_nRightMargin = (int)Math.Round((double)((PaperWidth - m_PrintDocument.DefaultPageSettings.Margins.Right) * m_DpiX) / 100.0);
                 m_PaperSize.Width = (int)Math.Round((double)(PaperWidth * m_DpiX) / 100.0);
-                m_PaperSize.Height = (int)Math.Round((double)(PaperHeight * m_DpiX) / 100.0);
+                m_PaperSize.Height = (int)Math.Round((double)(PaperHeight * m_DpiY) / 100.0);
             }
         }
 

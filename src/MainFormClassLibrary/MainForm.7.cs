@@ -183,9 +183,9 @@ namespace MainFormClassLibrary
 				}
 				
 				int nZoom;
-				// The text must be a bare integer. "150%", as written by the update method, fails
-				// here and reports an error.
-				if (!int.TryParse(((ToolStripComboBox)sender).Text, out nZoom))
+				// The text must be an integer, optionally followed by "%" as the update method and
+				// the list items write it ("150%").
+				if (!int.TryParse(((ToolStripComboBox)sender).Text.TrimEnd('%'), out nZoom))
 				{
 					throw new UserException(-1, "ズームの設定値が不正です。" + string.Format(" {0} ～ {1} の範囲の値を設定してください。", 10, 1000));
 				}

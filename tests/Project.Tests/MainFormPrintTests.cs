@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -26,7 +28,7 @@ namespace Project.Tests
 
             Start(new[] { m_strTextFileName }, mainForm =>
             {
-                PrintDocument printDocument = (PrintDocument)typeof(MainForm).GetField("m_PrintDocument", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mainForm);
+                PrintDocument printDocument = PrintDocumentOf(mainForm);
                 PrintController printController = printDocument.PrintController;
                 PreviewPrintController previewPrintController = new PreviewPrintController();
                 printDocument.PrintController = previewPrintController;
@@ -56,11 +58,9 @@ namespace Project.Tests
 
             Start(new[] { m_strTextFileName }, mainForm =>
             {
-                // Start's timer does not tick while its own handler runs the preview's modal loop.
-                System.Windows.Forms.Timer closeTimer = new System.Windows.Forms.Timer { Interval = 1000 };
-                closeTimer.Tick += (sender, e) => { closeTimer.Dispose(); Application.OpenForms.OfType<PrintPreviewDialog>().Single().Close(); };
-                closeTimer.Start();
+                List<Form> closedForms = CancelNextModalForm();
                 MenuItem(mainForm, "m_MenuItemShowPrintPreviewInMainMenuStrip").PerformClick();
+                Assert.IsType<PrintPreviewDialog>(Assert.Single(closedForms));
                 ToolStrip standardToolStrip = (ToolStrip)mainForm.Controls["m_StandardToolStrip"];
                 standardToolStrip.Items["m_PrintButtonInStandardToolStrip"].PerformClick();
                 Exit(mainForm);
@@ -69,6 +69,37 @@ namespace Project.Tests
             string strText;
             Assert.NotNull(WaitForPdf(printTime, lines.Last(), out strText));
             Assert.Equal(lines, strText.Split('\n').Select(line => line.Trim()).Where(line => line.Length > 0));
+        }
+
+        // Outside metric regions the page setup dialog takes and gives margins in hundredths of an inch, as they are kept.
+        [Fact]
+        public void PageSetup_CancelledOutsideMetricRegionsKeepsTheMargins()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Thread.CurrentThread.CurrentCulture.ClearCachedData();
+            try
+            {
+                Start(new[] { m_strTextFileName }, mainForm =>
+                {
+                    Margins margins = (Margins)PrintDocumentOf(mainForm).DefaultPageSettings.Margins.Clone();
+                    List<Form> closedForms = CancelNextModalForm();
+                    MenuItem(mainForm, "m_MenuItemPageSettingInMainMenuStrip").PerformClick();
+                    Assert.Single(closedForms);
+                    Assert.Equal(margins, PrintDocumentOf(mainForm).DefaultPageSettings.Margins);
+                    Exit(mainForm);
+                });
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                Thread.CurrentThread.CurrentCulture.ClearCachedData();
+            }
+        }
+
+        private static PrintDocument PrintDocumentOf(MainForm mainForm)
+        {
+            return (PrintDocument)typeof(MainForm).GetField("m_PrintDocument", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mainForm);
         }
 
         // cups-pdf writes the file a few seconds after the job; Ghostscript reads its text.

@@ -100,6 +100,26 @@ namespace Project.Tests
             }
         }
 
+        /// <summary>
+        /// Cancels the next modal window that act opens, by a timer of its own: Start's timer does not tick while its
+        /// own handler runs a modal loop. The window lands in the list returned.
+        /// </summary>
+        private static List<Form> CancelNextModalForm()
+        {
+            List<Form> closedForms = new List<Form>();
+            System.Windows.Forms.Timer closeTimer = new System.Windows.Forms.Timer { Interval = 500 };
+            closeTimer.Tick += (sender, e) =>
+            {
+                Form modalForm = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal);
+                if (modalForm == null) return;
+                closeTimer.Dispose();
+                closedForms.Add(modalForm);
+                modalForm.DialogResult = DialogResult.Cancel;
+            };
+            closeTimer.Start();
+            return closedForms;
+        }
+
         private static ToolStripMenuItem MenuItem(MainForm mainForm, string strName)
         {
             return MenuItems(mainForm.MainMenuStrip.Items).Single(menuItem => menuItem.Name == strName);
@@ -172,6 +192,26 @@ namespace Project.Tests
                 Assert.False(mainForm.Controls["m_StatusStrip"].Visible);
                 Assert.True(MenuItem(mainForm, "m_MenuItemVisibleLineOfLeftMarginInMainMenuStrip").Checked);
                 Assert.True(MenuItem(mainForm, "m_MenuItemVisibleToolBarInMainMenuStrip").Checked);
+                Exit(mainForm);
+            });
+        }
+
+        // A settings file that cannot be written (here a full disk) keeps the program open, its window shown, after an error.
+        [Fact]
+        public void Exit_ThatCannotSaveTheSettingsShowsTheWindowAgain()
+        {
+            string strHistoryFileName = Path.Combine(Application.StartupPath, s_strConfigFilePattern.Replace("*", "FileHistory"));
+            Start(new[] { m_strTextFileName }, mainForm =>
+            {
+                File.Delete(strHistoryFileName);
+                System.Diagnostics.Process.Start("ln", "-s /dev/full \"" + strHistoryFileName + "\"").WaitForExit();
+                List<Form> closedForms = CancelNextModalForm();
+                MenuItem(mainForm, "m_ExitMenuItemInMainMenuStrip").PerformClick();
+                Assert.Single(closedForms);
+                Assert.False(mainForm.IsDisposed);
+                Assert.True(mainForm.Visible);
+
+                File.Delete(strHistoryFileName);
                 Exit(mainForm);
             });
         }

@@ -18,18 +18,18 @@ namespace Project.Tests
 
         // Writes a saved template and the dialog's settings file, then lets FormCreateScript write
         // the script as CreateButton_Click does after the save dialog (which waits for the user).
-        static string CreateScript(bool fFreeVersion, bool fSandbox, int nNotifySetting, string strWebName)
+        static string CreateScript(bool fFreeVersion, bool fSandbox, int nNotifySetting, string strWebName, string strSubject = "ご購入ありがとうございます", string strTemplateName = "お礼.txt")
         {
             string strDir = Path.Combine(Path.GetTempPath(), "ScriptTests" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(strDir);
-            string strTemplate = Path.Combine(strDir, "お礼.txt");
+            string strTemplate = Path.Combine(strDir, strTemplateName);
             File.WriteAllText(strTemplate, "FULL_NAME 様" + Environment.NewLine, Encoding.GetEncoding("Shift_JIS"));
             string strConfig = Path.Combine(strDir, "FormCreateScript.xml");
             File.WriteAllText(strConfig, "<FormCreateScriptInfo>"
                 + string.Format("<SandboxMode Value=\"{0}\"/><ReleaseMode Value=\"{1}\"/>", fSandbox, !fSandbox)
                 + "<SenderName Value=\"販売 太郎\"/><SelectedIndexOfSenderName Value=\"0\"/>"
                 + "<SenderMailAddress Value=\"seller@example.com\"/><SelectedIndexOfSenderMailAddress Value=\"0\"/>"
-                + "<Subject Value=\"ご購入ありがとうございます\"/><SelectedIndexOfSubject Value=\"0\"/>"
+                + "<Subject Value=\"" + System.Security.SecurityElement.Escape(strSubject) + "\"/><SelectedIndexOfSubject Value=\"0\"/>"
                 + string.Format("<SelectedIndexOfNotifySetting Value=\"{0}\"/>", nNotifySetting)
                 + "<NotifyMailAddress Value=\"notify@example.com\"/><SelectedIndexOfNotifyMailAddress Value=\"0\"/>"
                 + "</FormCreateScriptInfo>");
@@ -72,8 +72,10 @@ namespace Project.Tests
         [Fact]
         public void ReleaseScriptWithoutNotifyPostsToTheLiveHostAndLeavesTheNotifyMailOut()
         {
-            string strScript = CreateScript(true, false, 2, "utf-8");
+            string strScript = CreateScript(true, false, 2, "utf-8", "5\" \\ $total", "Tom's.txt");
             Assert.Contains("curl_init('https://ipnpb.paypal.com/cgi-bin/webscr');", strScript);
+            Assert.Contains("$subject  = \"5\\\" \\\\ \\$total\";", strScript);
+            Assert.Contains("$mailText = file_get_contents('Tom\\'s.txt');", strScript);
             Assert.Contains("mb_internal_encoding(\"UTF-8\");", strScript);
             Assert.Contains("\t//" + Notify + "$notify_email,$payer_email,$sendMailResult);", strScript);
             Assert.DoesNotContain("function SendNotifyMail(", strScript);
