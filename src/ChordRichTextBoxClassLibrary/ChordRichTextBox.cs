@@ -3947,48 +3947,48 @@ namespace ChordRichTextBoxClassLibrary
                 // This is the same ten-digit marker as in IsKeyBoardImage. PlayChord,
                 // IsKeyBoardImage and TransposeKeyBoardImage each build it locally, so the three
                 // must be kept identical.
-                string strSmileColor = string.Format("{0:x}{1:x}{2:x}{3:x}{4:x}", (byte)strImage[0], (byte)strImage[1], (byte)strImage[2], (byte)strImage[3], (byte)strImage[4]);
+                string strImageCode = string.Format("{0:x}{1:x}{2:x}{3:x}{4:x}", (byte)strImage[0], (byte)strImage[1], (byte)strImage[2], (byte)strImage[3], (byte)strImage[4]);
                 // Only a selection of exactly one character that carries the keyboard-image marker
                 // is read as an image. A caret on a chord name, or a longer selection, falls
                 // through to parsing the word as a chord.
-                int nSmilePosition = strSelectedRtf.IndexOf(strSmileColor);
+                int nRtfPosition = strSelectedRtf.IndexOf(strImageCode);
 
                 // 選択範囲が鍵盤イメージの場合は、鍵盤イメージに埋め込まれたコード構成音で再生する
-                if ((SelectionLength == 1) && (nSmilePosition >= 0))
+                if ((SelectionLength == 1) && (nRtfPosition >= 0))
                 {
                     // After the marker come two hex digits for the image kind. Then base, root,
                     // second, third, fourth, fifth, sixth, seventh, ninth, eleventh and thirteenth
                     // follow, each one byte written as two hex digits. Every step below advances
                     // by two characters. A string that ends early makes Substring throw, and the
                     // call returns -1.
-                    nSmilePosition += strSmileColor.Length;
-                    nSmilePosition += 2;    //鍵盤イメージの種類を読み飛ばす
-                    byte byBase = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
+                    nRtfPosition += strImageCode.Length;
+                    nRtfPosition += 2;    //鍵盤イメージの種類を読み飛ばす
+                    byte byBase = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
                     // The first note byte packs two values: bit 0x10 says a base note is present,
                     // and the low four bits hold it. "13" gives fIsBase true and nBase 3; "05"
                     // gives fIsBase false and nBase -1.
                     bool fIsBase = ((byBase & 0x10) == 0x10);
                     int nBase = fIsBase ? byBase & 0x0f : -1;
-                    nSmilePosition += 2;
-                    int nRoot = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                    nSmilePosition += 2;
-                    int nSecond = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                    nSmilePosition += 2;
-                    int nThird = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                    nSmilePosition += 2;
-                    int nFourth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                    nSmilePosition += 2;
-                    int nFifth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                    nSmilePosition += 2;
-                    int nSixth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                    nSmilePosition += 2;
-                    int nSeventh = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                    nSmilePosition += 2;
-                    int nNinth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                    nSmilePosition += 2;
-                    int nEleventh = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                    nSmilePosition += 2;
-                    int nThirteenth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
+                    nRtfPosition += 2;
+                    int nRoot = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                    nRtfPosition += 2;
+                    int nSecond = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                    nRtfPosition += 2;
+                    int nThird = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                    nRtfPosition += 2;
+                    int nFourth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                    nRtfPosition += 2;
+                    int nFifth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                    nRtfPosition += 2;
+                    int nSixth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                    nRtfPosition += 2;
+                    int nSeventh = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                    nRtfPosition += 2;
+                    int nNinth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                    nRtfPosition += 2;
+                    int nEleventh = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                    nRtfPosition += 2;
+                    int nThirteenth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
                     
                     if (chordPlay.Play(nBase, fIsBase, nRoot, nSecond, nThird, nFourth, nFifth, nSixth, nSeventh, nNinth, nEleventh, nThirteenth, fArpeggio) < 0) 
                         throw new UserException(-2, "コードを再生することができません。");
@@ -4232,17 +4232,17 @@ namespace ChordRichTextBoxClassLibrary
                 //
                 strSelectedRtf = strSelectedRtf.Replace("\r\n", string.Empty);
                 string strImage = "CHORD";
-                string strSmileColor = string.Format("{0:x}{1:x}{2:x}{3:x}{4:x}", (byte)strImage[0], (byte)strImage[1], (byte)strImage[2], (byte)strImage[3], (byte)strImage[4]);
-                int nSmilePosition = strSelectedRtf.IndexOf(strSmileColor);
+                string strImageCode = string.Format("{0:x}{1:x}{2:x}{3:x}{4:x}", (byte)strImage[0], (byte)strImage[1], (byte)strImage[2], (byte)strImage[3], (byte)strImage[4]);
+                int nRtfPosition = strSelectedRtf.IndexOf(strImageCode);
                 // No marker means the object is some other picture. A result of 0 tells the caller
                 // to leave that picture alone, unlike a negative result, which the caller logs.
-                if (nSmilePosition < 0) throw new UserException(0);  //鍵盤イメージがない
+                if (nRtfPosition < 0) throw new UserException(0);  //鍵盤イメージがない
                 // The two hex digits right after the marker choose the KeyBoardImage kind. A null
                 // instance means the kind is not known, and it is reported as -1.
-                nSmilePosition += strSmileColor.Length;
+                nRtfPosition += strImageCode.Length;
 
                 // 鍵盤イメージの種類に応じたインスタンスを作成する
-                if ((keyBoardImageForTranspose = KeyBoardImage.CreateKeyBoardImage(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16))) == null) throw new UserException(-1);
+                if ((keyBoardImageForTranspose = KeyBoardImage.CreateKeyBoardImage(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16))) == null) throw new UserException(-1);
 
                 // 構成音の描画色情報を反映する
                 keyBoardImageForTranspose.MarkColorOfRootNote = keyBoardImageForMarkColorInfo.MarkColorOfRootNote;
@@ -4255,36 +4255,36 @@ namespace ChordRichTextBoxClassLibrary
                 keyBoardImageForTranspose.MarkColorOfOtherChordNotes = keyBoardImageForMarkColorInfo.MarkColorOfOtherChordNotes;
 
                 // ベース音とルート音を移調する
-                nSmilePosition += 2;
-                byte byBase = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
+                nRtfPosition += 2;
+                byte byBase = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
                 bool fIsBase = ((byBase & 0x10) == 0x10);
                 // Only base and root are moved by nTranspose; every other note byte goes to Create
                 // unchanged. Nothing here wraps the result into one octave: a stored "1A" with
                 // nTranspose 3 gives nBase 13.
                 int nBase = fIsBase ? (byBase & 0x0f) + nTranspose : -1;
-                nSmilePosition += 2;
+                nRtfPosition += 2;
                 // The root is shifted the same way, with no wrap.
-                int nRoot = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16)) + nTranspose;
+                int nRoot = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16)) + nTranspose;
 
                 // その他の構成音を取得する
-                nSmilePosition += 2;
-                int nSecond = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                nSmilePosition += 2;
-                int nThird = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                nSmilePosition += 2;
-                int nFourth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                nSmilePosition += 2;
-                int nFifth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                nSmilePosition += 2;
-                int nSixth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                nSmilePosition += 2;
-                int nSeventh = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                nSmilePosition += 2;
-                int nNinth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                nSmilePosition += 2;
-                int nEleventh = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
-                nSmilePosition += 2;
-                int nThirteenth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nSmilePosition, 2), 16));
+                nRtfPosition += 2;
+                int nSecond = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                nRtfPosition += 2;
+                int nThird = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                nRtfPosition += 2;
+                int nFourth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                nRtfPosition += 2;
+                int nFifth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                nRtfPosition += 2;
+                int nSixth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                nRtfPosition += 2;
+                int nSeventh = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                nRtfPosition += 2;
+                int nNinth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                nRtfPosition += 2;
+                int nEleventh = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
+                nRtfPosition += 2;
+                int nThirteenth = Convert.ToByte(Convert.ToInt32(strSelectedRtf.Substring(nRtfPosition, 2), 16));
 
                 // 移調した鍵盤イメージを作成する
                 transposedKeyBoardImageBmp = keyBoardImageForTranspose.Create(nBase, fIsBase, nRoot, nSecond, nThird, nFourth, nFifth, nSixth, nSeventh, nNinth, nEleventh, nThirteenth);
