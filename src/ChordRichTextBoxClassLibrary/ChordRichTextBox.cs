@@ -1482,11 +1482,11 @@ namespace ChordRichTextBoxClassLibrary
                         m_TempRichTextBox.Select(nFound, strBefore.Length);
                         if (m_TempRichTextBox.SelectedText.Equals(strBefore, stringComparisonValue))
                         {
-                            int nChordStart = m_TempRichTextBox.SelectionStart;
+                            int nReplaceStart = m_TempRichTextBox.SelectionStart;
                             m_TempRichTextBox.SelectedText = strAfter;
                             // Selecting the inserted text moves the next search past it. Replacing
                             // "a" with "b" in "aaa" counts 3.
-                            m_TempRichTextBox.Select(nChordStart, strAfter.Length);
+                            m_TempRichTextBox.Select(nReplaceStart, strAfter.Length);
                             nReplaceCount++;
                         }
                     }
@@ -1554,9 +1554,9 @@ namespace ChordRichTextBoxClassLibrary
                         m_TempRichTextBox.Select(nFound, strBefore.Length);
                         if (m_TempRichTextBox.SelectedText.Equals(strBefore, stringComparisonValue))
                         {
-                            int nChordStart = m_TempRichTextBox.SelectionStart;
+                            int nReplaceStart = m_TempRichTextBox.SelectionStart;
                             m_TempRichTextBox.SelectedText = strAfter;
-                            m_TempRichTextBox.Select(nChordStart, strAfter.Length);
+                            m_TempRichTextBox.Select(nReplaceStart, strAfter.Length);
                             nReplaceCount++;
                         }
                     }
@@ -2578,7 +2578,7 @@ namespace ChordRichTextBoxClassLibrary
                 int nSelectionLength = SelectionLength;
                 m_TempRichTextBox.Rtf = SelectedRtf;
                 if (m_TempRichTextBox.TextLength < SelectedText.Length) m_TempRichTextBox.AppendText(SelectedText.Substring(m_TempRichTextBox.TextLength));
-                int sfn = 0;  //設定したフォントの個数
+                int nSetFontCount = 0;  //設定したフォントの個数
                 int start = 0;
 
                 ((FormEx)FindForm()).OnMdiChildProgressChanged(new ProgressChangedEventArgs(start, m_TempRichTextBox.TextLength, "フォントの属性を変更中... " + string.Format("( {0:0.0}% )", (float)((start + 1) * 100) / m_TempRichTextBox.TextLength)));
@@ -2589,7 +2589,7 @@ namespace ChordRichTextBoxClassLibrary
                     if (!m_TempRichTextBox.SelectionFont.Name.Equals(strFamilyName))
                     {
                         m_TempRichTextBox.SelectionFont = new Font(strFamilyName, m_TempRichTextBox.SelectionFont.Size, FontInfo.GetAvilableFontStyle(strFamilyName, m_TempRichTextBox.SelectionFont.Style));
-                        sfn++;
+                        nSetFontCount++;
                     }
                     start += nextIndex;
 
@@ -2597,7 +2597,7 @@ namespace ChordRichTextBoxClassLibrary
                 }
 
                 // 0 means no run needed a change, and the control is left untouched.
-                if (sfn == 0) throw new UserException(0);
+                if (nSetFontCount == 0) throw new UserException(0);
                 m_TempRichTextBox.SelectAll();
                 SelectedRtf = m_TempRichTextBox.SelectedRtf;
                 Select(nSelectionStart, nSelectionLength);
@@ -2714,7 +2714,7 @@ namespace ChordRichTextBoxClassLibrary
                 int nSelectionLength = SelectionLength;
                 m_TempRichTextBox.Rtf = SelectedRtf;
                 if (m_TempRichTextBox.TextLength < SelectedText.Length) m_TempRichTextBox.AppendText(SelectedText.Substring(m_TempRichTextBox.TextLength));
-                int sfn = 0;  //設定したフォントの個数
+                int nSetFontCount = 0;  //設定したフォントの個数
                 int start = 0;
 
                 ((FormEx)FindForm()).OnMdiChildProgressChanged(new ProgressChangedEventArgs(start, m_TempRichTextBox.TextLength, "フォントの属性を変更中... " + string.Format("( {0:0.0}% )", (float)((start + 1) * 100) / m_TempRichTextBox.TextLength)));
@@ -2724,14 +2724,14 @@ namespace ChordRichTextBoxClassLibrary
                     if (m_TempRichTextBox.SelectionFont.Size != fontSize)
                     {
                         m_TempRichTextBox.SelectionFont = new Font(m_TempRichTextBox.SelectionFont.FontFamily, fontSize, FontInfo.GetAvilableFontStyle(m_TempRichTextBox.SelectionFont.FontFamily, m_TempRichTextBox.SelectionFont.Style));
-                        sfn++;
+                        nSetFontCount++;
                     }
                     start += nextIndex;
 
                     ((FormEx)FindForm()).OnMdiChildProgressChanged(new ProgressChangedEventArgs(start, m_TempRichTextBox.TextLength, "フォントの属性を変更中... " + string.Format("( {0:0.0}% )", (float)((start + 1) * 100) / m_TempRichTextBox.TextLength)));
                 }
 
-                if (sfn == 0) throw new UserException(0);
+                if (nSetFontCount == 0) throw new UserException(0);
                 m_TempRichTextBox.SelectAll();
                 SelectedRtf = m_TempRichTextBox.SelectedRtf;
                 Select(nSelectionStart, nSelectionLength);
@@ -2796,7 +2796,7 @@ namespace ChordRichTextBoxClassLibrary
                 int nSelectionLength = SelectionLength;
                 m_TempRichTextBox.Rtf = SelectedRtf;
                 if (m_TempRichTextBox.TextLength < SelectedText.Length) m_TempRichTextBox.AppendText(SelectedText.Substring(m_TempRichTextBox.TextLength));
-                int sfn = 0;  //設定したフォントの個数
+                int nSetFontCount = 0;  //設定したフォントの個数
                 int start = 0;
 
                 ((FormEx)FindForm()).OnMdiChildProgressChanged(new ProgressChangedEventArgs(start, m_TempRichTextBox.TextLength, "フォントの属性を変更中... " + string.Format("( {0:0.0}% )", (float)((start + 1) * 100) / m_TempRichTextBox.TextLength)));
@@ -2809,14 +2809,14 @@ namespace ChordRichTextBoxClassLibrary
                         if (fBold) fontStyle |= FontStyle.Bold;
                         else fontStyle &= ~FontStyle.Bold;
                         m_TempRichTextBox.SelectionFont = new Font(m_TempRichTextBox.SelectionFont, FontInfo.GetAvilableFontStyle(m_TempRichTextBox.SelectionFont.FontFamily, fontStyle));
-                        sfn++;
+                        nSetFontCount++;
                     }
                     start += nextIndex;
 
                     ((FormEx)FindForm()).OnMdiChildProgressChanged(new ProgressChangedEventArgs(start, m_TempRichTextBox.TextLength, "フォントの属性を変更中... " + string.Format("( {0:0.0}% )", (float)((start + 1) * 100) / m_TempRichTextBox.TextLength)));
                 }
 
-                if (sfn == 0) throw new UserException(0);
+                if (nSetFontCount == 0) throw new UserException(0);
                 m_TempRichTextBox.SelectAll();
                 SelectedRtf = m_TempRichTextBox.SelectedRtf;
                 Select(nSelectionStart, nSelectionLength);
@@ -2879,7 +2879,7 @@ namespace ChordRichTextBoxClassLibrary
                 int nSelectionLength = SelectionLength;
                 m_TempRichTextBox.Rtf = SelectedRtf;
                 if (m_TempRichTextBox.TextLength < SelectedText.Length) m_TempRichTextBox.AppendText(SelectedText.Substring(m_TempRichTextBox.TextLength));
-                int sfn = 0;  //設定したフォントの個数
+                int nSetFontCount = 0;  //設定したフォントの個数
                 int start = 0;
 
                 ((FormEx)FindForm()).OnMdiChildProgressChanged(new ProgressChangedEventArgs(start, m_TempRichTextBox.TextLength, "フォントの属性を変更中... " + string.Format("( {0:0.0}% )", (float)((start + 1) * 100) / m_TempRichTextBox.TextLength)));
@@ -2892,14 +2892,14 @@ namespace ChordRichTextBoxClassLibrary
                         if (fItalic) fontStyle |= FontStyle.Italic;
                         else fontStyle &= ~FontStyle.Italic;
                         m_TempRichTextBox.SelectionFont = new Font(m_TempRichTextBox.SelectionFont, FontInfo.GetAvilableFontStyle(m_TempRichTextBox.SelectionFont.FontFamily, fontStyle));
-                        sfn++;
+                        nSetFontCount++;
                     }
                     start += nextIndex;
 
                     ((FormEx)FindForm()).OnMdiChildProgressChanged(new ProgressChangedEventArgs(start, m_TempRichTextBox.TextLength, "フォントの属性を変更中... " + string.Format("( {0:0.0}% )", (float)((start + 1) * 100) / m_TempRichTextBox.TextLength)));
                 }
 
-                if (sfn == 0) throw new UserException(0);
+                if (nSetFontCount == 0) throw new UserException(0);
                 m_TempRichTextBox.SelectAll();
                 SelectedRtf = m_TempRichTextBox.SelectedRtf;
                 Select(nSelectionStart, nSelectionLength);
@@ -2962,7 +2962,7 @@ namespace ChordRichTextBoxClassLibrary
                 int nSelectionLength = SelectionLength;
                 m_TempRichTextBox.Rtf = SelectedRtf;
                 if (m_TempRichTextBox.TextLength < SelectedText.Length) m_TempRichTextBox.AppendText(SelectedText.Substring(m_TempRichTextBox.TextLength));
-                int sfn = 0;  //設定したフォントの個数
+                int nSetFontCount = 0;  //設定したフォントの個数
                 int start = 0;
 
                 ((FormEx)FindForm()).OnMdiChildProgressChanged(new ProgressChangedEventArgs(start, m_TempRichTextBox.TextLength, "フォントの属性を変更中... " + string.Format("( {0:0.0}% )", (float)((start + 1) * 100) / m_TempRichTextBox.TextLength)));
@@ -2975,14 +2975,14 @@ namespace ChordRichTextBoxClassLibrary
                         if (fUnderLine) fontStyle |= FontStyle.Underline;
                         else fontStyle &= ~FontStyle.Underline;
                         m_TempRichTextBox.SelectionFont = new Font(m_TempRichTextBox.SelectionFont, FontInfo.GetAvilableFontStyle(m_TempRichTextBox.SelectionFont.FontFamily, fontStyle));
-                        sfn++;
+                        nSetFontCount++;
                     }
                     start += nextIndex;
 
                     ((FormEx)FindForm()).OnMdiChildProgressChanged(new ProgressChangedEventArgs(start, m_TempRichTextBox.TextLength, "フォントの属性を変更中... " + string.Format("( {0:0.0}% )", (float)((start + 1) * 100) / m_TempRichTextBox.TextLength)));
                 }
 
-                if (sfn == 0) throw new UserException(0);
+                if (nSetFontCount == 0) throw new UserException(0);
                 m_TempRichTextBox.SelectAll();
                 SelectedRtf = m_TempRichTextBox.SelectedRtf;
                 Select(nSelectionStart, nSelectionLength);
@@ -3071,14 +3071,14 @@ namespace ChordRichTextBoxClassLibrary
                     // SelectRightWord() always works on the temp box. Its result, the word length,
                     // is the step to the next word, or 1 on a separator. "NC" counts as a chord
                     // alongside anything Chord.Validate accepts.
-                    int nBlankCount = SelectRightWord();
+                    int nWordLength = SelectRightWord();
                     if (Chord.Validate(m_TempRichTextBox.SelectedText) || (m_TempRichTextBox.SelectedText == "NC"))
                     {
                         m_TempRichTextBox.SelectionFont = font;
                         m_TempRichTextBox.SelectionColor = fontColor;
                         nResult++;
                     }
-                    m_TempRichTextBox.SelectionStart += (nBlankCount > 0) ? nBlankCount : 1;
+                    m_TempRichTextBox.SelectionStart += (nWordLength > 0) ? nWordLength : 1;
                     m_TempRichTextBox.SelectionLength = 0;
                 }
 
@@ -3116,14 +3116,14 @@ namespace ChordRichTextBoxClassLibrary
                 m_TempRichTextBox.Select(0, 0);
                 while (m_TempRichTextBox.SelectionStart < m_TempRichTextBox.TextLength)
                 {
-                    int nBlankCount = SelectRightWord();
+                    int nWordLength = SelectRightWord();
                     if (Chord.Validate(m_TempRichTextBox.SelectedText) || (m_TempRichTextBox.SelectedText == "NC") )
                     {
                         m_TempRichTextBox.SelectionFont = font;
                         m_TempRichTextBox.SelectionColor = fontColor;
                         nResult++;
                     }
-                    m_TempRichTextBox.SelectionStart += (nBlankCount > 0) ? nBlankCount : 1;
+                    m_TempRichTextBox.SelectionStart += (nWordLength > 0) ? nWordLength : 1;
                     m_TempRichTextBox.SelectionLength = 0;
                 }
 
@@ -3229,12 +3229,12 @@ namespace ChordRichTextBoxClassLibrary
                 m_TempRichTextBox.Select(0, 0);
                 while (m_TempRichTextBox.SelectionStart < m_TempRichTextBox.TextLength)
                 {
-                    int nBlankCount = SelectRightWord();
+                    int nWordLength = SelectRightWord();
                     Chord chord = new Chord(m_TempRichTextBox.SelectedText);
                     // The start of the word is kept for the error position; the caret is moved
                     // past the word before pasting, so each image lands right after its chord.
                     int nSelectionStart = m_TempRichTextBox.SelectionStart;
-                    m_TempRichTextBox.SelectionStart += (nBlankCount > 0) ? nBlankCount : 1;
+                    m_TempRichTextBox.SelectionStart += (nWordLength > 0) ? nWordLength : 1;
                     m_TempRichTextBox.SelectionLength = 0;
                     if (chord.IsChord)
                     {
@@ -3312,10 +3312,10 @@ namespace ChordRichTextBoxClassLibrary
                 m_TempRichTextBox.Select(0, 0);
                 while (m_TempRichTextBox.SelectionStart < m_TempRichTextBox.TextLength)
                 {
-                    int nBlankCount = SelectRightWord();
+                    int nWordLength = SelectRightWord();
                     Chord chord = new Chord(m_TempRichTextBox.SelectedText);
                     int nSelectionStart = m_TempRichTextBox.SelectionStart;
-                    m_TempRichTextBox.SelectionStart += (nBlankCount > 0) ? nBlankCount : 1;
+                    m_TempRichTextBox.SelectionStart += (nWordLength > 0) ? nWordLength : 1;
                     m_TempRichTextBox.SelectionLength = 0;
                     if (chord.IsChord)
                     {
@@ -3659,16 +3659,16 @@ namespace ChordRichTextBoxClassLibrary
                 while ((SelectRightWordEx(true, out nBlankCount) > 0) && (m_TempRichTextBox.SelectionStart < m_TempRichTextBox.TextLength))
                 {
                     nCntAnalysisWord++;  //単語解析した個数を加算
-                    int nSame;  //トラックコマンドのトラック番号
-                    int nTrackCommand = Tracks.IsTrackCommand(m_TempRichTextBox.SelectedText, out nSame, out strErrorMsg);
+                    int nTrackNo;  //トラックコマンドのトラック番号
+                    int nTrackCommand = Tracks.IsTrackCommand(m_TempRichTextBox.SelectedText, out nTrackNo, out strErrorMsg);
                     if (nTrackCommand < 0) throw new UserException(-1, strErrorMsg);  //エラー
                     // A track command for another track is accepted only as the very first word,
                     // with nothing skipped before it, and then becomes the current track. Anywhere
                     // later it ends the list, so one call plays a single track from the caret.
-                    if ((nTrackCommand > 0) && (nSame != nCurrentTrackNo))  //テキストがさす現在のトラック番号との比較
+                    if ((nTrackCommand > 0) && (nTrackNo != nCurrentTrackNo))  //テキストがさす現在のトラック番号との比較
                     {
                         if ((nCntAnalysisWord != 1) || (nBlankCount != 0)) break;
-                        nCurrentTrackNo = nSame;
+                        nCurrentTrackNo = nTrackNo;
                     }
                     PlayText playText;
                     if (m_TextMidi.AnalizePlayText(m_TempRichTextBox, Handle, nCurrentTrackNo, nTranspose, nRange, ref currentPlayText, out playText, out strErrorMsg) < 0) throw new UserException(-1, strErrorMsg);  //単語をPlayText に準じ解析する
@@ -4148,10 +4148,10 @@ namespace ChordRichTextBoxClassLibrary
                 m_TempRichTextBox.Select(0, 0);
                 while (m_TempRichTextBox.SelectionStart < m_TempRichTextBox.TextLength)
                 {
-                    int nBlankCount = SelectRightWord();
+                    int nWordLength = SelectRightWord();
                     // 0 means the character at the caret is a separator or the end; stepping one
                     // character keeps the loop moving.
-                    if (nBlankCount == 0)
+                    if (nWordLength == 0)
                     {
                         m_TempRichTextBox.SelectionStart++;
                         continue;
@@ -4162,7 +4162,7 @@ namespace ChordRichTextBoxClassLibrary
                     if (chord.IsChord == false)
                     {
                         // A word that is not a chord is skipped by its own length.
-                        m_TempRichTextBox.SelectionStart += nBlankCount;
+                        m_TempRichTextBox.SelectionStart += nWordLength;
                     }
                     // 指定のキーに移調する
                     else if (chord.Transpose(nTranspose, accidentalMark, notationOfFlat) > 0)
@@ -4183,7 +4183,7 @@ namespace ChordRichTextBoxClassLibrary
                         // the chord's start.
                         TextBoxInfo.GetCurrentPosition(m_TempRichTextBox, out nLine, out nColumm);
                         errorList.Add(string.Format("( {0} 行、{1} 列 ) ： {2} のコードの移調に失敗しました。", nLine + 1, nColumm + 1, chord.ChordString));
-                        m_TempRichTextBox.SelectionStart += nBlankCount;
+                        m_TempRichTextBox.SelectionStart += nWordLength;
                     }
                     m_TempRichTextBox.SelectionLength = 0;
                 }
