@@ -324,16 +324,16 @@ namespace ChordRichTextBoxClassLibrary
                     {
                         rtb.SelectionLength++;
 
-                        int nSeletctionEnd = TextBoxInfo.GetSelectionEnd(rtb);
+                        int nSelectionEnd = TextBoxInfo.GetSelectionEnd(rtb);
                         // The character just added is checked; stepping back one keeps "=" and
                         // "//" out of the token.
-                        if (rtb.Text[nSeletctionEnd] == '=')
+                        if (rtb.Text[nSelectionEnd] == '=')
                         {
                             rtb.SelectionLength--;
                             break;
                         }
 
-                        if (((nSeletctionEnd + 1) < rtb.TextLength) && (rtb.Text[nSeletctionEnd] == '/') && (rtb.Text[nSeletctionEnd + 1] == '/'))
+                        if (((nSelectionEnd + 1) < rtb.TextLength) && (rtb.Text[nSelectionEnd] == '/') && (rtb.Text[nSelectionEnd + 1] == '/'))
                         {
                             rtb.SelectionLength--;
                             break;
@@ -696,7 +696,7 @@ namespace ChordRichTextBoxClassLibrary
                 graphics = Graphics.FromHwnd(Handle);
                 penOfLeftMargin = new Pen(m_LineColorOfLeftMargin);
                 penOfLeftMargin.DashStyle = m_DashStyleOfLeftMargin;
-                penOfRightMargin = new Pen(m_LindColorOfRightMargin);
+                penOfRightMargin = new Pen(m_LineColorOfRightMargin);
                 penOfRightMargin.DashStyle = m_DashStyleOfRightMargin;
                 penOfPaper = new Pen(m_LineColorOfPaperWidth);
                 penOfPaper.DashStyle = m_DashStyleOfPaperWidth;
@@ -2470,7 +2470,7 @@ namespace ChordRichTextBoxClassLibrary
         /// </summary>
         /// <param name="nStart">開始文字位置</param>
         /// <returns>調べた文字列の個数を返します。</returns>
-        private int SelectSameFontTextAtTmepRichTextBox(int nStart)
+        private int SelectSameFontTextAtTempRichTextBox(int nStart)
         {
             // Selects the run of characters from nStart that share one Font and returns its
             // length; with fonts A A B from 0, it selects 2. Returns 0 when nStart is at or past
@@ -2584,7 +2584,7 @@ namespace ChordRichTextBoxClassLibrary
                 ((FormEx)FindForm()).OnMdiChildProgressChanged(new ProgressChangedEventArgs(start, m_TempRichTextBox.TextLength, "フォントの属性を変更中... " + string.Format("( {0:0.0}% )", (float)((start + 1) * 100) / m_TempRichTextBox.TextLength)));
                 // Progress shows (start + 1) × 100 / length: start 49 of 200 shows 25.0%.
                 int nextIndex;
-                while ((nextIndex = SelectSameFontTextAtTmepRichTextBox(start)) > 0)
+                while ((nextIndex = SelectSameFontTextAtTempRichTextBox(start)) > 0)
                 {
                     if (!m_TempRichTextBox.SelectionFont.Name.Equals(strFamilyName))
                     {
@@ -2719,7 +2719,7 @@ namespace ChordRichTextBoxClassLibrary
 
                 ((FormEx)FindForm()).OnMdiChildProgressChanged(new ProgressChangedEventArgs(start, m_TempRichTextBox.TextLength, "フォントの属性を変更中... " + string.Format("( {0:0.0}% )", (float)((start + 1) * 100) / m_TempRichTextBox.TextLength)));
                 int nextIndex;
-                while ((nextIndex = SelectSameFontTextAtTmepRichTextBox(start)) > 0)
+                while ((nextIndex = SelectSameFontTextAtTempRichTextBox(start)) > 0)
                 {
                     if (m_TempRichTextBox.SelectionFont.Size != fontSize)
                     {
@@ -2801,7 +2801,7 @@ namespace ChordRichTextBoxClassLibrary
 
                 ((FormEx)FindForm()).OnMdiChildProgressChanged(new ProgressChangedEventArgs(start, m_TempRichTextBox.TextLength, "フォントの属性を変更中... " + string.Format("( {0:0.0}% )", (float)((start + 1) * 100) / m_TempRichTextBox.TextLength)));
                 int nextIndex;
-                while ((nextIndex = SelectSameFontTextAtTmepRichTextBox(start)) > 0)
+                while ((nextIndex = SelectSameFontTextAtTempRichTextBox(start)) > 0)
                 {
                     if (m_TempRichTextBox.SelectionFont.Bold != fBold)
                     {
@@ -2884,7 +2884,7 @@ namespace ChordRichTextBoxClassLibrary
 
                 ((FormEx)FindForm()).OnMdiChildProgressChanged(new ProgressChangedEventArgs(start, m_TempRichTextBox.TextLength, "フォントの属性を変更中... " + string.Format("( {0:0.0}% )", (float)((start + 1) * 100) / m_TempRichTextBox.TextLength)));
                 int nextIndex;
-                while ((nextIndex = SelectSameFontTextAtTmepRichTextBox(start)) > 0)
+                while ((nextIndex = SelectSameFontTextAtTempRichTextBox(start)) > 0)
                 {
                     if (m_TempRichTextBox.SelectionFont.Italic != fItalic)
                     {
@@ -2967,7 +2967,7 @@ namespace ChordRichTextBoxClassLibrary
 
                 ((FormEx)FindForm()).OnMdiChildProgressChanged(new ProgressChangedEventArgs(start, m_TempRichTextBox.TextLength, "フォントの属性を変更中... " + string.Format("( {0:0.0}% )", (float)((start + 1) * 100) / m_TempRichTextBox.TextLength)));
                 int nextIndex;
-                while ((nextIndex = SelectSameFontTextAtTmepRichTextBox(start)) > 0)
+                while ((nextIndex = SelectSameFontTextAtTempRichTextBox(start)) > 0)
                 {
                     if (m_TempRichTextBox.SelectionFont.Underline != fUnderLine)
                     {
@@ -4484,7 +4484,7 @@ namespace ChordRichTextBoxClassLibrary
         private int m_nPaperWidth;  //ページ幅
         private bool m_fVisibleLineOfLeftMargin, m_fVisibleLineOfRightMargin, m_fVisibleLineOfPaperWidth;  //縦線表示フラグ
         private bool m_fVisibleCenterLine;  //中央線表示フラグ
-        private Color m_LineColorOfLeftMargin, m_LindColorOfRightMargin, m_CenterLineColor, m_LineColorOfPaperWidth;  //縦線表示色
+        private Color m_LineColorOfLeftMargin, m_LineColorOfRightMargin, m_CenterLineColor, m_LineColorOfPaperWidth;  //縦線表示色
         private DashStyle m_DashStyleOfLeftMargin, m_DashStyleOfRightMargin, m_DashStyleOfCenterLine, m_DashStyleOfPaperWidth;  //縦線スタイル
 
         /// <summary>
@@ -4507,7 +4507,7 @@ namespace ChordRichTextBoxClassLibrary
 
             // デフォルト色
             m_LineColorOfLeftMargin = Color.FromArgb(0, 128, 255);  //水色
-            m_LindColorOfRightMargin = Color.FromArgb(0, 128, 255);  //水色
+            m_LineColorOfRightMargin = Color.FromArgb(0, 128, 255);  //水色
             m_LineColorOfPaperWidth = Color.DarkRed;  //赤 
             m_CenterLineColor = Color.LightGray;  //灰色
 
@@ -4598,7 +4598,7 @@ namespace ChordRichTextBoxClassLibrary
         /// <summary>
         /// 右マージンの鉛線の描画色を設定します。
         /// </summary>
-        public Color LineColorOfRightMargin { get { return m_LindColorOfRightMargin; } set { m_LindColorOfRightMargin = value; Refresh(); } }
+        public Color LineColorOfRightMargin { get { return m_LineColorOfRightMargin; } set { m_LineColorOfRightMargin = value; Refresh(); } }
 
         /// <summary>
         /// センターの鉛線の描画色を設定します。
