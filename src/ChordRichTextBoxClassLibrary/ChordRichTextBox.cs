@@ -497,8 +497,7 @@ namespace ChordRichTextBoxClassLibrary
             {
                 if (base.InvokeRequired)
                 {
-                    ErrMsgDelegate delErrMsg = new ErrMsgDelegate(ErrMsg);
-                    base.Invoke(delErrMsg, new object[] { strText });
+                    base.Invoke(new ErrMsgDelegate(ErrMsg), new object[] { strText });
                     throw new UserException(-1);
                 }
                 // Each line of the message gets four spaces before its line break and at the end.
@@ -761,8 +760,7 @@ namespace ChordRichTextBoxClassLibrary
 
         private void OnWmImeNotify(ref Message msg)
         {
-            IntPtr msgValue = (IntPtr)msg.WParam;
-            int nMsgValue = msgValue.ToInt32();
+            int nMsgValue = msg.WParam.ToInt32();
 
             // Only the open and close candidate notifications change m_ImeStatus; other
             // notification codes pass straight through.
@@ -776,7 +774,7 @@ namespace ChordRichTextBoxClassLibrary
         {
             // WParam carries the start and LParam the length. Handling the message here lets the
             // selection be set by posting it, without calling the control directly.
-            Select((int)(IntPtr)msg.WParam, (int)(IntPtr)msg.LParam);
+            Select((int)msg.WParam, (int)msg.LParam);
             base.WndProc(ref msg);
         }
 
@@ -1096,8 +1094,7 @@ namespace ChordRichTextBoxClassLibrary
                 // be loaded as a Bitmap is skipped. Everything else uses the normal paste.
                 if (ido.GetDataPresent(DataFormats.FileDrop))
                 {
-                    object dropItems = ido.GetData(DataFormats.FileDrop);
-                    string[] imageFiles = (string[])dropItems;
+                    string[] imageFiles = (string[])ido.GetData(DataFormats.FileDrop);
                     foreach (string name in imageFiles)
                     {
                         PasteImage(name);
@@ -1832,13 +1829,10 @@ namespace ChordRichTextBoxClassLibrary
             Regex regex = new Regex(m_strSyntaxHighLightKeywords, RegexOptions.IgnoreCase | RegexOptions.Compiled);
             for (Match m = regex.Match(strSyntaxHighLightLine); m.Success; m = m.NextMatch())
             {
-                int nChordStart = m.Index;
-                int nChordLength = m.Length;
-
                 //キーワードの先頭位置をテンポラリー RichTextBox の選択開始位置とする
-                m_TempRichTextBox.SelectionStart = nChordStart;
+                m_TempRichTextBox.SelectionStart = m.Index;
                 //キーワードを選択状態とする
-                m_TempRichTextBox.SelectionLength = nChordLength;
+                m_TempRichTextBox.SelectionLength = m.Length;
                 //選択範囲のフォント色を、設定の強調表示色のフォント色に変更する
                 m_TempRichTextBox.SelectionColor = SyntaxHighLightSettings.KeywordColor;
                 nKeywords++;
@@ -2773,7 +2767,7 @@ namespace ChordRichTextBoxClassLibrary
                 cf.dwMask = RichEdit32Api.CFM_BOLD;
                 // dwMask names the one effect to change, and dwEffects gives its new state. The
                 // CFM_BOLD bit is used for the effect too; it has the same value as CFE_BOLD.
-                cf.dwEffects = (uint)(fBold ? RichEdit32Api.CFM_BOLD : 0);
+                cf.dwEffects = fBold ? RichEdit32Api.CFM_BOLD : 0;
                 if (RichEdit32Api.SendMessage(new HandleRef(this, this.Handle), User32Api.EM_SETCHARFORMAT, RichEdit32Api.SCF_SELECTION, ref cf) == 0) throw new UserException(-1);  //太字状態の設定で失敗
             }
             catch (UserException e)
@@ -2856,7 +2850,7 @@ namespace ChordRichTextBoxClassLibrary
                 RichEdit32Api.CHARFORMAT cf = new RichEdit32Api.CHARFORMAT();
                 cf.cbSize = Marshal.SizeOf(cf);
                 cf.dwMask = RichEdit32Api.CFM_ITALIC;
-                cf.dwEffects = (uint)(fItalic ? RichEdit32Api.CFM_ITALIC : 0);
+                cf.dwEffects = fItalic ? RichEdit32Api.CFM_ITALIC : 0;
                 if (RichEdit32Api.SendMessage(new HandleRef(this, this.Handle), User32Api.EM_SETCHARFORMAT, RichEdit32Api.SCF_SELECTION, ref cf) == 0) throw new UserException(-1);  //イタリック状態の設定で失敗
             }
             catch (UserException e)
@@ -2939,7 +2933,7 @@ namespace ChordRichTextBoxClassLibrary
                 RichEdit32Api.CHARFORMAT cf = new RichEdit32Api.CHARFORMAT();
                 cf.cbSize = Marshal.SizeOf(cf);
                 cf.dwMask = RichEdit32Api.CFM_UNDERLINE;
-                cf.dwEffects = (uint)(fUnderLine ? RichEdit32Api.CFM_UNDERLINE : 0);
+                cf.dwEffects = fUnderLine ? RichEdit32Api.CFM_UNDERLINE : 0;
                 if (RichEdit32Api.SendMessage(new HandleRef(this, this.Handle), User32Api.EM_SETCHARFORMAT, RichEdit32Api.SCF_SELECTION, ref cf) == 0) throw new UserException(-1);  //下線付き状態の設定で失敗
             }
             catch (UserException e)
@@ -3814,8 +3808,7 @@ namespace ChordRichTextBoxClassLibrary
             {
                 if (InvokeRequired)
                 {
-                    SetReadOnlyDelegate del = new SetReadOnlyDelegate(SetReadOnly);
-                    Invoke(del, new object[] { fReadOnly });
+                    Invoke(new SetReadOnlyDelegate(SetReadOnly), new object[] { fReadOnly });
                     throw new UserException(-1);
                 }
                 ReadOnly = fReadOnly;
@@ -3830,8 +3823,7 @@ namespace ChordRichTextBoxClassLibrary
             {
                 if (InvokeRequired)
                 {
-                    ClearSelectionDelegate del = new ClearSelectionDelegate(ClearSelection);
-                    Invoke(del);
+                    Invoke(new ClearSelectionDelegate(ClearSelection));
                     throw new UserException(-1);
                 }
                 SelectionLength = 0;
