@@ -401,15 +401,15 @@ namespace MainFormClassLibrary
             if ( !ApplicationDeployment.IsNetworkDeployed
                 && m_fShowFormErrorMsgOfUpdate )
             { // ClickOnce 配置されていないなら
-                using ( FormErrorMsgOfUpdateClassLibrary.FormErrorMsgOfUpdate fFormErrorMsgOfUpdate
+                using ( FormErrorMsgOfUpdateClassLibrary.FormErrorMsgOfUpdate formErrorMsgOfUpdate
                         = new FormErrorMsgOfUpdateClassLibrary.FormErrorMsgOfUpdate( true ) )
                 { // using の開始
 
-                    fFormErrorMsgOfUpdate.FreeVersion = m_fFreeVersion;
-                    fFormErrorMsgOfUpdate.ShowDialog( this );
+                    formErrorMsgOfUpdate.FreeVersion = m_fFreeVersion;
+                    formErrorMsgOfUpdate.ShowDialog( this );
 
                     // Ticking the checkbox stops the message from appearing on later calls.
-                    m_fShowFormErrorMsgOfUpdate = !fFormErrorMsgOfUpdate.DontShowThisMsgAgain;
+                    m_fShowFormErrorMsgOfUpdate = !formErrorMsgOfUpdate.DontShowThisMsgAgain;
                 } // using の終了
             } // if の終了
 
