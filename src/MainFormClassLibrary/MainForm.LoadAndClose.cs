@@ -502,13 +502,13 @@ namespace MainFormClassLibrary
             if ( !m_MidiPlayerParentForm.IsSmfSaved )
             {  // MidiPlayerParentForm で作成した、保存されてない場合
                 // 終了確認
-                StringBuilder Sb = new StringBuilder();
-                Sb.AppendLine( "MIDI プレイヤーに、未保存のアレンジデータがあります。" ); // 終了確認メッセージ
-                Sb.AppendLine( Application.ProductName + " を終了すると、それらは、すべて破棄されます。" ); // 終了確認メッセージ2
-                Sb.Append( "終了しても、よろしいですか？" ); // 終了確認メッセージ3
+                StringBuilder stringBuilder = new StringBuilder();
+                stringBuilder.AppendLine( "MIDI プレイヤーに、未保存のアレンジデータがあります。" ); // 終了確認メッセージ
+                stringBuilder.AppendLine( Application.ProductName + " を終了すると、それらは、すべて破棄されます。" ); // 終了確認メッセージ2
+                stringBuilder.Append( "終了しても、よろしいですか？" ); // 終了確認メッセージ3
 
                 // A result other than Yes, No or Cancel leaves nResult at 1.
-                switch ( YesNoCancelMsg( Sb.ToString() ) )
+                switch ( YesNoCancelMsg( stringBuilder.ToString() ) )
                 {
                     case DialogResult.Yes:
                         {

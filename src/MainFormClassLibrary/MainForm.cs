@@ -380,11 +380,11 @@ namespace MainFormClassLibrary
         {
             // Read the property once into a local. The getter may create and add a client, and
             // both handlers must go to the same instance.
-            System.Windows.Forms.MdiClient MdiClient = this.MdiClient;
+            System.Windows.Forms.MdiClient mdiClient = this.MdiClient;
             // Child forms of an MDI parent are placed in the MdiClient's Controls, so these fire
             // when a document window is added to or removed from the client area.
-            MdiClient.ControlAdded += new System.Windows.Forms.ControlEventHandler(MdiClient_ControlAdded);
-            MdiClient.ControlRemoved += new System.Windows.Forms.ControlEventHandler(MdiClient_ControlRemoved);
+            mdiClient.ControlAdded += new System.Windows.Forms.ControlEventHandler(MdiClient_ControlAdded);
+            mdiClient.ControlRemoved += new System.Windows.Forms.ControlEventHandler(MdiClient_ControlRemoved);
 
             // The child events below are declared by FormEx. Each += adds another handler, so this
             // method must run only once per form. A second call would make every handler run twice
