@@ -380,7 +380,7 @@ namespace MainFormClassLibrary
             // new-file fallback happen with it gone.
             if ( null != m_SplashForm )
             {
-                RemoveOwnedForm( m_SplashForm as Form );
+                RemoveOwnedForm( m_SplashForm );
                 m_SplashForm.Close(); m_SplashForm.Dispose(); m_SplashForm = null;
             } // if の終了
 
