@@ -17,6 +17,7 @@ using JtmClassLibrary;
 using GakkiMeClassLibrary;
 using ChordClassLibrary;
 using OptionFormClassLibrary;
+using ChordRichTextBoxClassLibrary;
 
 namespace MainFormClassLibrary
 {
@@ -187,18 +188,18 @@ namespace MainFormClassLibrary
 				// the list items write it ("150%").
 				if (!int.TryParse(((ToolStripComboBox)sender).Text.TrimEnd('%'), out nZoom))
 				{
-					throw new UserException(-1, "ズームの設定値が不正です。" + string.Format(" {0} ～ {1} の範囲の値を設定してください。", 10, 1000));
+					throw new UserException(-1, "ズームの設定値が不正です。" + string.Format(" {0} ～ {1} の範囲の値を設定してください。", ChordRichTextBox.ZoomMin, ChordRichTextBox.ZoomMax));
 				}
 
 				// The accepted range is 10 to 1000 inclusive.
-				if (nZoom < 10)
+				if (nZoom < ChordRichTextBox.ZoomMin)
 				{
-					throw new UserException(-2, "ズームの設定値が不正です。" + string.Format(" {0} ～ {1} の範囲の値を設定してください。", 10, 1000));
+					throw new UserException(-2, "ズームの設定値が不正です。" + string.Format(" {0} ～ {1} の範囲の値を設定してください。", ChordRichTextBox.ZoomMin, ChordRichTextBox.ZoomMax));
 				}
 				
-				if (nZoom > 1000)
+				if (nZoom > ChordRichTextBox.ZoomMax)
 				{
-					throw new UserException(-3, "ズームの設定値が不正です。" + string.Format(" {0} ～ {1} の範囲の値を設定してください。", 10, 1000));
+					throw new UserException(-3, "ズームの設定値が不正です。" + string.Format(" {0} ～ {1} の範囲の値を設定してください。", ChordRichTextBox.ZoomMin, ChordRichTextBox.ZoomMax));
 				}
 				
 				if (ActiveMdiChild == null)
