@@ -664,8 +664,7 @@ namespace MainFormClassLibrary
                     // minimized window, so it is centred on the screen instead.
                     formConfirmSave.StartPosition = WindowState == FormWindowState.Minimized ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
                     formConfirmSave.SetConfirmItem( list.ToArray() );
-                    DialogResult dialogResult = formConfirmSave.ShowDialog( this );
-                    switch ( dialogResult )
+                    switch ( formConfirmSave.ShowDialog( this ) )
                     {
                         case DialogResult.Yes:
                             // When SaveAll returns 0 or less, that value becomes the return value:
