@@ -500,7 +500,7 @@ namespace GakkiMeClassLibrary
         /// <param name="strLine">コード進行行を指定します。</param>
         /// <param name="nDeltaTime">コードの演奏時間を指定します。</param>
         /// <returns>変換されたコード進行行を返します。</returns>
-        private string CnovertChordLine(string strLine, int nDeltaTime)
+        private string ConvertChordLine(string strLine, int nDeltaTime)
         {
             // Tokens that are neither a chord nor N.C are dropped. With delta 480, "C (N.C)" gives
             // "C 480 NC 480 " if Chord.Validate accepts "C", with a trailing space.
@@ -591,7 +591,7 @@ namespace GakkiMeClassLibrary
                 // 変換。
                 if (ValidateChordLine(strLine))
                 {
-                    strLine = CnovertChordLine(strLine, nDeltaTime);
+                    strLine = ConvertChordLine(strLine, nDeltaTime);
                 }
                 else if (Trim(strLine).Length > 0)
                 {
