@@ -137,9 +137,9 @@ namespace FormCreateFileWizardClassLibrary
         /// </summary>
         public string CreateFileText()
         {
-            string str = string.Empty;
-            Stream st = null;
-            StreamReader sr = null;
+            string strFileText = string.Empty;
+            Stream strm = null;
+            StreamReader reader = null;
 
             try
             {
@@ -147,36 +147,36 @@ namespace FormCreateFileWizardClassLibrary
 
                 // Each radio button's Tag holds a manifest resource name. The empty-file choice
                 // has no Tag, so the lookup fails and the catch below returns the empty text.
-                st = assembly.GetManifestResourceStream((string)this.GetCheckedRadioButtonCreateFile().Tag);
+                strm = assembly.GetManifestResourceStream((string)this.GetCheckedRadioButtonCreateFile().Tag);
                 // The resources are decoded as Shift_JIS. A resource saved in another encoding
                 // would come out garbled.
-                sr = new StreamReader(st, Encoding.GetEncoding("Shift_JIS"));
-                str = sr.ReadToEnd();
+                reader = new StreamReader(strm, Encoding.GetEncoding("Shift_JIS"));
+                strFileText = reader.ReadToEnd();
             }
             catch (Exception)
             {
-                str = string.Empty;
+                strFileText = string.Empty;
             }
             finally
             {
-                if (sr != null)
+                if (reader != null)
                 {
-                    // Closing the reader also closes st. The separate close below still covers a
+                    // Closing the reader also closes strm. The separate close below still covers a
                     // stream opened before the reader was built.
-                    sr.Close();
-                    sr.Dispose();
-                    sr = null;
+                    reader.Close();
+                    reader.Dispose();
+                    reader = null;
                 }
 
-                if (st != null)
+                if (strm != null)
                 {
-                    st.Close();
-                    st.Dispose();
-                    st = null;
+                    strm.Close();
+                    strm.Dispose();
+                    strm = null;
                 }
             }
 
-            return str;
+            return strFileText;
         }
 
         /// <summary>
@@ -221,12 +221,12 @@ namespace FormCreateFileWizardClassLibrary
                         sb.AppendLine();
                         if (this.m_CheckBoxInsertToneCommand.Checked == true)
                         {
-                            MidiOutClassLibrary.GmProgram GmProgram = this.m_ComboBoxGmProgram.SelectedGmProgram;
+                            MidiOutClassLibrary.GmProgram gmProgram = this.m_ComboBoxGmProgram.SelectedGmProgram;
 
                             // The enum's numeric value is 0-based and is written 1-based, e.g.
                             // value 0 gives "Tone = 1". The same 0-based value indexes a fresh
                             // combo's items, so item order must follow the enum order.
-                            sb.AppendLine(string.Format("Tone = {0} //音色を {1} に設定します。", int.Parse(GmProgram.ToString("D")) + 1, ((ItemObjectGmProgram)new ComboBoxGmProgram().Items[int.Parse(GmProgram.ToString("D"))]).GmProgramName));
+                            sb.AppendLine(string.Format("Tone = {0} //音色を {1} に設定します。", int.Parse(gmProgram.ToString("D")) + 1, ((ItemObjectGmProgram)new ComboBoxGmProgram().Items[int.Parse(gmProgram.ToString("D"))]).GmProgramName));
                             sb.AppendLine();
                         }
 
@@ -249,11 +249,11 @@ namespace FormCreateFileWizardClassLibrary
                     sb.AppendLine();
                     if (this.m_CheckBoxInsertToneCommandOfChordTrack.Checked == true)
                     {
-                        MidiOutClassLibrary.GmProgram GmProgram = this.m_ComboBoxGmProgramOfChordTrack.SelectedGmProgram;
+                        MidiOutClassLibrary.GmProgram gmProgram = this.m_ComboBoxGmProgramOfChordTrack.SelectedGmProgram;
 
                         // Same numbering as the track tone line: written 1-based, with the display
                         // name looked up by the 0-based index.
-                        sb.AppendLine(string.Format("Tone = {0} //音色を {1} に設定します。", int.Parse(GmProgram.ToString("D")) + 1, ((ItemObjectGmProgram)new ComboBoxGmProgram().Items[int.Parse(GmProgram.ToString("D"))]).GmProgramName));
+                        sb.AppendLine(string.Format("Tone = {0} //音色を {1} に設定します。", int.Parse(gmProgram.ToString("D")) + 1, ((ItemObjectGmProgram)new ComboBoxGmProgram().Items[int.Parse(gmProgram.ToString("D"))]).GmProgramName));
                         sb.AppendLine();
                     }
 
