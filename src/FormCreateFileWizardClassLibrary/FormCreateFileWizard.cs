@@ -33,17 +33,17 @@ namespace FormCreateFileWizardClassLibrary
 
         private void InitializeNumericUpDownInsertTempo()
         {
-            this.m_NumericUpDownInsertTempo.Minimum = 1;
-            this.m_NumericUpDownInsertTempo.Maximum = 1024;
+            this.m_NumericUpDownInsertTempo.Minimum = ChordRichTextBoxClassLibrary.TextMidi.MinimumTempo;
+            this.m_NumericUpDownInsertTempo.Maximum = ChordRichTextBoxClassLibrary.TextMidi.MaximumTempo;
 
             // Keep this label in step with Maximum above; the two are set separately.
-            this.m_LabelTempoRange.Text = string.Format("( 1 ～ {0} )", 1024);
+            this.m_LabelTempoRange.Text = string.Format("( 1 ～ {0} )", ChordRichTextBoxClassLibrary.TextMidi.MaximumTempo);
         }
 
         private void InitializeNumericUpDownInsertTracks()
         {
             this.m_NumericUpDownInsertTracks.Minimum = 1;
-            this.m_NumericUpDownInsertTracks.Maximum = 256;
+            this.m_NumericUpDownInsertTracks.Maximum = ChordRichTextBoxClassLibrary.Tracks.MaxTrackNo;
 
             this.m_LabelRangeOfNumberOfTracks.Text = "( 1 ～ 256 )";
         }
