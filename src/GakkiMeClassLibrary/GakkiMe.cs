@@ -40,14 +40,14 @@ namespace GakkiMeClassLibrary
             {
                 // Removing the site suffix should leave a title like "「A」 | B". If the suffix is
                 // absent, the title is used unchanged.
-                string strDT = strDocumentTitle.Replace("歌詞/コード検索サービス | 楽器.me", string.Empty);
+                string strTitle = strDocumentTitle.Replace("歌詞/コード検索サービス | 楽器.me", string.Empty);
                 m_strBodyText = Trim(strBodyText);
                 m_strBodyHtml = Trim(strBodyHtml);
                 // The song title must be taken first. With no "|" in the title, GetSongTitle
                 // throws (Substring with length -1) and control goes to the catch. GetArtistName
                 // alone would instead return the whole title.
-                m_strSongTitle = GetSongTitle(strDT);
-                m_strArtistName = GetArtistName(strDT);
+                m_strSongTitle = GetSongTitle(strTitle);
+                m_strArtistName = GetArtistName(strTitle);
                 // Example: title "A" and artist "B" give "A(B)".
                 m_strDocumentTitle = string.Format("{0}({1})", m_strSongTitle, m_strArtistName);
             }

@@ -37,13 +37,13 @@ namespace JtmClassLibrary
             try
             {
                 // サイト名を除くと、"曲名 / アーティスト名" が残る。
-                string strDT = strDocumentTitle.Replace("- J-Total Music", string.Empty);
+                string strTitle = strDocumentTitle.Replace("- J-Total Music", string.Empty);
                 m_strBodyText = Trim(strBodyText);
                 m_strBodyHtml = Trim(strBodyHtml);
                 // The song title is taken first: with no "/" it throws and control goes to the
                 // catch.
-                m_strSongTitle = GetSongTitle(strDT);
-                m_strArtistName = GetArtistName(strDT);
+                m_strSongTitle = GetSongTitle(strTitle);
+                m_strArtistName = GetArtistName(strTitle);
                 m_strDocumentTitle = string.Format("{0}({1})", m_strSongTitle, m_strArtistName);
             }
             catch (System.Exception)
