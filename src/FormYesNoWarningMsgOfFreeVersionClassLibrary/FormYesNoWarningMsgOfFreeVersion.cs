@@ -22,7 +22,7 @@ namespace FormYesNoWarningMsgOfFreeVersionClassLibrary
         /// answer No.
         /// </summary>
         private System.Windows.Forms.Button m_NoButton;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label m_LabelDoYouCloseFile;
         private LinkLabelExClassLibrary.LinkLabelEx m_LinkLabelToHomePageOfProductVersion;
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace FormYesNoWarningMsgOfFreeVersionClassLibrary
             this.m_YesButton = new System.Windows.Forms.Button();
             this.m_WarningIconPictureBox = new System.Windows.Forms.PictureBox();
             this.m_NoButton = new System.Windows.Forms.Button();
-            this.label2 = new System.Windows.Forms.Label();
+            this.m_LabelDoYouCloseFile = new System.Windows.Forms.Label();
             this.m_LinkLabelToHomePageOfProductVersion = new LinkLabelExClassLibrary.LinkLabelEx();
             ((System.ComponentModel.ISupportInitialize)(this.m_WarningIconPictureBox)).BeginInit();
             this.SuspendLayout();
@@ -137,14 +137,14 @@ namespace FormYesNoWarningMsgOfFreeVersionClassLibrary
             this.m_NoButton.Text = "いいえ";
             this.m_NoButton.UseVisualStyleBackColor = true;
             // 
-            // label2
+            // m_LabelDoYouCloseFile
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(63, 52);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(110, 12);
-            this.label2.TabIndex = 1;
-            this.label2.Text = "ファイルを閉じますか？";
+            this.m_LabelDoYouCloseFile.AutoSize = true;
+            this.m_LabelDoYouCloseFile.Location = new System.Drawing.Point(63, 52);
+            this.m_LabelDoYouCloseFile.Name = "m_LabelDoYouCloseFile";
+            this.m_LabelDoYouCloseFile.Size = new System.Drawing.Size(110, 12);
+            this.m_LabelDoYouCloseFile.TabIndex = 1;
+            this.m_LabelDoYouCloseFile.Text = "ファイルを閉じますか？";
             // 
             // m_LinkLabelToHomePageOfProductVersion
             // 
@@ -166,7 +166,7 @@ namespace FormYesNoWarningMsgOfFreeVersionClassLibrary
             this.CancelButton = this.m_NoButton;
             this.ClientSize = new System.Drawing.Size(518, 115);
             this.Controls.Add(this.m_LinkLabelToHomePageOfProductVersion);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.m_LabelDoYouCloseFile);
             this.Controls.Add(this.m_NoButton);
             this.Controls.Add(this.m_LabelThisProductIsFreeVersion);
             this.Controls.Add(this.m_YesButton);
