@@ -99,7 +99,7 @@ namespace ListPictureBoxClassLibrary
 					// Setting the current index again is a no-op and does not reassign the image.
 					if (value != m_nSelectedIndex)
 					{
-						Image = (Image)Items[value].Picture;
+						Image = Items[value].Picture;
 						m_nSelectedIndex = value;
 					}
 				}
