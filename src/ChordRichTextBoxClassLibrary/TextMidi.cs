@@ -451,14 +451,14 @@ namespace ChordRichTextBoxClassLibrary
                 if (nTrackCommand > 0) nTrackNo = nTrackCommandNo;
                 if (!isTargetTrack(nTrackNo) || !IsWord(words[i].Text, strName) || (i + 2 >= words.Count) || (words[i + 1].Text != "=")) continue;
 
-                int n;
-                if (!int.TryParse(words[i + 2].Text, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out n)) continue;
-                if ((n < nMinimum) || (n > nMaximum))
+                int nCommandValue;
+                if (!int.TryParse(words[i + 2].Text, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out nCommandValue)) continue;
+                if ((nCommandValue < nMinimum) || (nCommandValue > nMaximum))
                 {
                     strErrorMsg = CommandPlayText.CreateRangeErrorMessage(strName, nMinimum, nMaximum) + Environment.NewLine + Tracks.CreatePositionMessage(strText, words[i + 2].Start);
                     return -1;
                 }
-                nValue = n;
+                nValue = nCommandValue;
             }
             return 1;
         }

@@ -225,13 +225,13 @@ namespace KeyBoardImageClassLibrary
 		/// </summary>
 		private static Rectangle GetKeyRectangle(int nKey)
 		{
-			int nOctave = (nKey / 12) * 7;
+			int nOctaveFirstWhiteKey = (nKey / 12) * 7;
 			if (IsBlackKey(nKey))
 			{
-				int nLeftWhiteKey = nOctave + m_nWhiteKeyIndexes[(nKey % 12) - 1];
+				int nLeftWhiteKey = nOctaveFirstWhiteKey + m_nWhiteKeyIndexes[(nKey % 12) - 1];
 				return new Rectangle((nLeftWhiteKey + 1) * WhiteKeyWidth - BlackKeyWidth / 2, 0, BlackKeyWidth, BlackKeyHeight);
 			}
-			return new Rectangle((nOctave + m_nWhiteKeyIndexes[nKey % 12]) * WhiteKeyWidth, 0, WhiteKeyWidth, WhiteKeyHeight);
+			return new Rectangle((nOctaveFirstWhiteKey + m_nWhiteKeyIndexes[nKey % 12]) * WhiteKeyWidth, 0, WhiteKeyWidth, WhiteKeyHeight);
 		}
 		#endregion
 
