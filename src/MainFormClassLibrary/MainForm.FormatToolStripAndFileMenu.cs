@@ -725,15 +725,15 @@ namespace MainFormClassLibrary
         /// </summary>
         private void UpdateRuledLineToolStrip()
         {
-            bool flag =
+            bool fEnabled =
                 ActiveMdiChild != null;
 
-            m_LabelRuledLineInFormatToolStrip.Enabled = flag;
-            m_ButtonRuledVerticalLineInFormatToolStrip.Enabled = flag;
-            m_ButtonRuledLineLeftEndInFormatToolStrip.Enabled = flag;
-            m_ButtonRuledHorizontalLineInFormatToolStrip.Enabled = flag;
-            m_ButtonRuledCrossLineInFormatToolStrip.Enabled = flag;
-            m_ButtonRuledLineRightEndInFormatToolStrip.Enabled = flag;
+            m_LabelRuledLineInFormatToolStrip.Enabled = fEnabled;
+            m_ButtonRuledVerticalLineInFormatToolStrip.Enabled = fEnabled;
+            m_ButtonRuledLineLeftEndInFormatToolStrip.Enabled = fEnabled;
+            m_ButtonRuledHorizontalLineInFormatToolStrip.Enabled = fEnabled;
+            m_ButtonRuledCrossLineInFormatToolStrip.Enabled = fEnabled;
+            m_ButtonRuledLineRightEndInFormatToolStrip.Enabled = fEnabled;
         }
 
         /// <summary>
@@ -1015,7 +1015,7 @@ namespace MainFormClassLibrary
         /// </summary>
         private void UpdateEditMenuItemInMainMenuStrip()
         {
-            bool flag =
+            bool fEnabled =
                 ActiveMdiChild != null;
 
             // 元に戻す/やり直しのメニュー項目を更新する
@@ -1023,35 +1023,35 @@ namespace MainFormClassLibrary
             UpdateRedoMenuItemInMainMenuStrip();
 
             // 切り取り/コピー/貼り付けなどのメニュー項目の使用可否を更新する
-            m_CutMenuItemInMainMenuStrip.Enabled = flag;
-            m_CopyMenuItemInMainMenuStrip.Enabled = flag;
-            m_PasteMenuItemInMainMenuStrip.Enabled = flag;
-            m_MenuItemPasteTextInMainMenuStrip.Enabled = flag;
-            m_MenuItemSelectAllInMainMenuStrip.Enabled = flag;
-            m_FindMenuItemInMainMenuStrip.Enabled = flag;
-            m_ReplaceMenuItemInMainMenuStrip.Enabled = flag;
-            m_JumpMenuItemInMainMenuStrip.Enabled = flag;
+            m_CutMenuItemInMainMenuStrip.Enabled = fEnabled;
+            m_CopyMenuItemInMainMenuStrip.Enabled = fEnabled;
+            m_PasteMenuItemInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemPasteTextInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemSelectAllInMainMenuStrip.Enabled = fEnabled;
+            m_FindMenuItemInMainMenuStrip.Enabled = fEnabled;
+            m_ReplaceMenuItemInMainMenuStrip.Enabled = fEnabled;
+            m_JumpMenuItemInMainMenuStrip.Enabled = fEnabled;
 
             // 罫線挿入メニュー項目の使用可否を更新する
-            m_MenuItemRuledVerticalLineInMainMenuStrip.Enabled = flag;
-            m_MenuItemRuledLeftEndLineInMainMenuStrip.Enabled = flag;
-            m_MenuItemRuledHorizontalLineInMainMenuStrip.Enabled = flag;
-            m_MenuItemRuledCrossLineInMainMenuStrip.Enabled = flag;
-            m_MenuItemRuledRightEndLineInMainMenuStrip.Enabled = flag;
+            m_MenuItemRuledVerticalLineInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemRuledLeftEndLineInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemRuledHorizontalLineInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemRuledCrossLineInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemRuledRightEndLineInMainMenuStrip.Enabled = fEnabled;
 
             // キーボード画像挿入/削除メニュー項目の使用可否を更新する
-            m_MenuItemInsertKeyBoardImageInMainMenuStrip.Enabled = flag;
-            m_MenuItemInsertKeyBoardImagesOfAllChordsInMainMenuStrip.Enabled = flag;
-            m_MenuItemDeleteKeyBoardImagesInSelectedTextInMainMenuStrip.Enabled = flag;
-            m_MenuItemDeleteAllKeyBoardImagesInMainMenuStrip.Enabled = flag;
+            m_MenuItemInsertKeyBoardImageInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemInsertKeyBoardImagesOfAllChordsInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemDeleteKeyBoardImagesInSelectedTextInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemDeleteAllKeyBoardImagesInMainMenuStrip.Enabled = fEnabled;
 
             // キーワード挿入メニュー項目の使用可否を更新する
-            m_MenuItemKeyWordFullNameInMainMenuStrip.Enabled = flag;
-            m_MenuItemKeyWordFamilyNameInMainMenuStrip.Enabled = flag;
-            m_MenuItemKeyWordFirstNameInMainMenuStrip.Enabled = flag;
-            m_MenuItemKeyWordProductNameInMainMenuStrip.Enabled = flag;
-            m_MenuItemKeyWordBuyerMailAddressInMainMenuStrip.Enabled = flag;
-            m_MenuItemKeyWordSellerMailAddressInMainMenuStrip.Enabled = flag;
+            m_MenuItemKeyWordFullNameInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemKeyWordFamilyNameInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemKeyWordFirstNameInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemKeyWordProductNameInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemKeyWordBuyerMailAddressInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemKeyWordSellerMailAddressInMainMenuStrip.Enabled = fEnabled;
         }
 
         #endregion Update Edit Menu Items in MainMenuStrip
@@ -1064,11 +1064,11 @@ namespace MainFormClassLibrary
         /// </summary>
         private void UpdateCreateMenuItemInMainMenuStrip()
         {
-            bool flag =
+            bool fEnabled =
                 ActiveMdiChild != null;
 
             // スクリプト作成メニュー項目の使用可否を更新する
-            m_MenuItemCreateScriptInMainMenuStrip.Enabled = flag;
+            m_MenuItemCreateScriptInMainMenuStrip.Enabled = fEnabled;
         }
 
         #endregion Update Create Menu Items in MainMenuStrip
@@ -1103,20 +1103,20 @@ namespace MainFormClassLibrary
         /// </summary>
         private void UpdateTransposeMenuItemInMainMenuStrip()
         {
-            bool flag =
+            bool fEnabled =
                 ActiveMdiChild != null;
 
             // 移調メニュー項目の使用可否を更新する
-            m_Sharp3MenuItemInMainMenuStrip.Enabled = flag;
-            m_Sharp2MenuItemInMainMenuStrip.Enabled = flag;
-            m_Sharp1MenuItemInMainMenuStrip.Enabled = flag;
-            m_Flat1MenuItemInMainMenuStrip.Enabled = flag;
-            m_Flat2MenuItemInMainMenuStrip.Enabled = flag;
-            m_Flat3MenuItemInMainMenuStrip.Enabled = flag;
+            m_Sharp3MenuItemInMainMenuStrip.Enabled = fEnabled;
+            m_Sharp2MenuItemInMainMenuStrip.Enabled = fEnabled;
+            m_Sharp1MenuItemInMainMenuStrip.Enabled = fEnabled;
+            m_Flat1MenuItemInMainMenuStrip.Enabled = fEnabled;
+            m_Flat2MenuItemInMainMenuStrip.Enabled = fEnabled;
+            m_Flat3MenuItemInMainMenuStrip.Enabled = fEnabled;
 
             // ♯ または ♭ で表示するメニュー項目の使用可否を更新する
-            m_MenuItemSharpNotationInMainMenuStrip.Enabled = flag;
-            m_MenuItemFlatNotationInMainMenuStrip.Enabled = flag;
+            m_MenuItemSharpNotationInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemFlatNotationInMainMenuStrip.Enabled = fEnabled;
         }
 
         #endregion Update Transpose Menu Items in MainMenuStrip
@@ -1129,12 +1129,12 @@ namespace MainFormClassLibrary
         /// </summary>
         private void UpdateFormatMenuItemInMainMenuStrip()
         {
-            bool flag =
+            bool fEnabled =
                 ActiveMdiChild != null;
 
             // 書式メニュー項目の使用可否を更新する
-            m_MenuItemShowFontDialogInMainMenuStrip.Enabled = flag;
-            m_MenuItemSetChordFontInMainMenuStrip.Enabled = flag;
+            m_MenuItemShowFontDialogInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemSetChordFontInMainMenuStrip.Enabled = fEnabled;
         }
 
         #endregion Update Format Menu Items in MainMenuStrip
@@ -1147,13 +1147,13 @@ namespace MainFormClassLibrary
         /// </summary>
         private void UpdateToolMenuItemInMainMenuStrip()
         {
-            bool flag =
+            bool fEnabled =
                 ActiveMdiChild != null;
 
             // ツールメニュー項目の使用可否を更新する
-            m_MenuItemPlayChordInMainMenuStrip.Enabled = flag;
-            m_MenuItemPlayChordByArpeggioInMainMenuStrip.Enabled = flag;
-            m_StopMenuItemInMainMenuStrip.Enabled = flag;
+            m_MenuItemPlayChordInMainMenuStrip.Enabled = fEnabled;
+            m_MenuItemPlayChordByArpeggioInMainMenuStrip.Enabled = fEnabled;
+            m_StopMenuItemInMainMenuStrip.Enabled = fEnabled;
         }
 
         #endregion Update Tool Menu Items in MainMenuStrip
