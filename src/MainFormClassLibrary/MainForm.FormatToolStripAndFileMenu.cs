@@ -33,7 +33,7 @@ namespace MainFormClassLibrary
             // ManagerRenderMode, not only the format tool strip. The colour split button is handed
             // to the renderer here, before its Tag is set below.
             ToolStripManager.Renderer = new ToolStripCustomRenderer(m_FontColorSplitButtonInFormatToolStrip);
-            InitializeFonNameComboBoxInFormatToolStrip();
+            InitializeFontNameComboBoxInFormatToolStrip();
             InitializeFontSizeComboBoxInFormatToolStrip();
             InitializeFontColorSplitButtonInFormatToolStrip();
         }
@@ -49,7 +49,7 @@ namespace MainFormClassLibrary
         /// また、リストアイテムには、Windows に登録されるフォント
         /// 群を 直接表示する
         /// </summary>
-        private void InitializeFonNameComboBoxInFormatToolStrip()
+        private void InitializeFontNameComboBoxInFormatToolStrip()
         {
             m_FontNameComboBoxInFormatToolStrip.ComboBox.DrawMode = DrawMode.OwnerDrawFixed;
             m_FontNameComboBoxInFormatToolStrip.ComboBox.DrawItem += FontNameComboBoxInFormatToolStrip_DrawItem;
@@ -318,23 +318,23 @@ namespace MainFormClassLibrary
                 // The item is drawn in three pieces, and each is centred vertically on its own
                 // height. For example, with a bounds height of 20 and a text height of 14, the top
                 // margin is (20 - 14) / 2 = 3.
-                float TopMergin = (e.Bounds.Height - textSize.Height) / 2;
+                float topMargin = (e.Bounds.Height - textSize.Height) / 2;
                 e.Graphics.DrawString(itemString + " ： [ ", e.Font, fontBrush,
-                    e.Bounds.X, e.Bounds.Y + TopMergin);
+                    e.Bounds.X, e.Bounds.Y + topMargin);
 
                 // The font name is drawn in its own font, starting right after the label part. Its
                 // vertical margin comes from its own measured height, which may differ from the
                 // label's.
                 SizeF fontNameSize = e.Graphics.MeasureString(itemString, itemFont);
-                TopMergin = (e.Bounds.Height - fontNameSize.Height) / 2;
+                topMargin = (e.Bounds.Height - fontNameSize.Height) / 2;
                 e.Graphics.DrawString(itemString, itemFont, fontBrush,
-                    e.Bounds.X + textSize.Width, e.Bounds.Y + TopMergin);
+                    e.Bounds.X + textSize.Width, e.Bounds.Y + topMargin);
 
                 // The margin must be recalculated here because the previous step overwrote it with
                 // the font name's value. The closing bracket is placed after both measured widths.
-                TopMergin = (e.Bounds.Height - textSize.Height) / 2;
+                topMargin = (e.Bounds.Height - textSize.Height) / 2;
                 e.Graphics.DrawString(" ]", e.Font, fontBrush,
-                    e.Bounds.X + textSize.Width + fontNameSize.Width, e.Bounds.Y + TopMergin);
+                    e.Bounds.X + textSize.Width + fontNameSize.Width, e.Bounds.Y + topMargin);
 
                 // フォーカスを示す四角形を描画する
                 e.DrawFocusRectangle();
