@@ -285,9 +285,9 @@ namespace MainFormClassLibrary
             {
                 // BeginPrint decides the character range once. PrintPage then advances through it
                 // page by page.
-                ChildFormClassLibrary.ChildForm regionalForm = ActiveMdiChild;
+                ChildFormClassLibrary.ChildForm childForm = ActiveMdiChild;
 
-                if (regionalForm == null)
+                if (childForm == null)
                 {
                     throw (new UserException(-1, "印刷、および、印刷プレビュを実行することができません。"));
                 }
@@ -298,28 +298,28 @@ namespace MainFormClassLibrary
                 {
                     if (m_PrintPreviewRange == PrintPreviewRange.Selection)
                     {
-                        m_nPrintStart = regionalForm.SelectionStart;
-                        m_nPrintEnd = regionalForm.SelectionEnd;
+                        m_nPrintStart = childForm.SelectionStart;
+                        m_nPrintEnd = childForm.SelectionEnd;
                     }
                     else
                     {
                         m_nPrintStart = 0;
                         // The end is inclusive. For an empty document it is -1, so printing stops
                         // after the first page.
-                        m_nPrintEnd = regionalForm.TextLength - 1;
+                        m_nPrintEnd = childForm.TextLength - 1;
                     }
                 }
                 else
                 {
                     if (m_PrintDialog.PrinterSettings.PrintRange == System.Drawing.Printing.PrintRange.Selection)
                     {
-                        m_nPrintStart = regionalForm.SelectionStart;
-                        m_nPrintEnd = regionalForm.SelectionEnd;
+                        m_nPrintStart = childForm.SelectionStart;
+                        m_nPrintEnd = childForm.SelectionEnd;
                     }
                     else
                     {
                         m_nPrintStart = 0;
-                        m_nPrintEnd = regionalForm.TextLength - 1;
+                        m_nPrintEnd = childForm.TextLength - 1;
                     }
                 }
 
@@ -343,9 +343,9 @@ namespace MainFormClassLibrary
         {
             try
             {
-                ChildFormClassLibrary.ChildForm regionalForm = ActiveMdiChild;
+                ChildFormClassLibrary.ChildForm childForm = ActiveMdiChild;
 
-                if (regionalForm == null)
+                if (childForm == null)
                 {
                     throw (new UserException(-1, "印刷、および、印刷プレビュを実行することができません。"));
                 }
@@ -353,7 +353,7 @@ namespace MainFormClassLibrary
                 // The end passed in is exclusive (end + 1), and the return value is where the next
                 // page starts. With 1000 characters the end is 999 and 1000 is passed. A return of
                 // 600 asks for another page, and a return of 1000 finishes.
-                m_nPrintStart = regionalForm.PrintPage(m_nPrintStart, m_nPrintEnd + 1, printPageEventArgs, true);
+                m_nPrintStart = childForm.PrintPage(m_nPrintStart, m_nPrintEnd + 1, printPageEventArgs, true);
 
                 if (m_nPrintStart <= m_nPrintEnd)
                 {
@@ -883,13 +883,13 @@ namespace MainFormClassLibrary
         /// </summary>
         private void UpdateButtonCreateSmfInStandardToolStrip()
         {
-            ChildFormClassLibrary.ChildForm regionalForm = ActiveMdiChild;
-            Boolean fEnabled = (regionalForm != null);
+            ChildFormClassLibrary.ChildForm childForm = ActiveMdiChild;
+            Boolean fEnabled = (childForm != null);
 
             m_ButtonCreateSmfInStandardToolStrip.Enabled = fEnabled;
-            m_ButtonCreateSmfInStandardToolStrip.ToolTipText = fEnabled ? regionalForm.Caption + " の MIDI ファイルを作成" : "MIDI ファイルを作成";
+            m_ButtonCreateSmfInStandardToolStrip.ToolTipText = fEnabled ? childForm.Caption + " の MIDI ファイルを作成" : "MIDI ファイルを作成";
             m_ButtonCreateSmfInMidiToolStrip.Enabled = fEnabled;
-            m_ButtonCreateSmfInMidiToolStrip.ToolTipText = fEnabled ? regionalForm.Caption + " の MIDI ファイルを作成" : "MIDI ファイルを作成";
+            m_ButtonCreateSmfInMidiToolStrip.ToolTipText = fEnabled ? childForm.Caption + " の MIDI ファイルを作成" : "MIDI ファイルを作成";
         }
 
         private void UpdateComboBoxAccidentalMarkInStandardToolStrip()
