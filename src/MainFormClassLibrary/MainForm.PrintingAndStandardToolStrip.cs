@@ -779,13 +779,13 @@ namespace MainFormClassLibrary
                 m_DpiY = graphics.DpiY;
                 // Margins are in hundredths of an inch, so each value is scaled by screen DPI /
                 // 100 to get pixels. With a left margin of 50 at 96 DPI this gives 48.
-                m_nLeftMargin = (int)Math.Round((double)(m_PrintDocument.DefaultPageSettings.Margins.Left * m_DpiX) / 100.0);
+                m_nLeftMargin = (int)Math.Round((m_PrintDocument.DefaultPageSettings.Margins.Left * m_DpiX) / 100.0);
                 // This is the pixel position of the right margin line measured from the left edge,
                 // not the margin width. With a width of 827, a right margin of 50 and 96 DPI: (827
                 // - 50) * 96 / 100 = 745.92, which rounds to 746.
-                m_nRightMargin = (int)Math.Round((double)((PaperWidth - m_PrintDocument.DefaultPageSettings.Margins.Right) * m_DpiX) / 100.0);
-                m_PaperSize.Width = (int)Math.Round((double)(PaperWidth * m_DpiX) / 100.0);
-                m_PaperSize.Height = (int)Math.Round((double)(PaperHeight * m_DpiY) / 100.0);
+                m_nRightMargin = (int)Math.Round(((PaperWidth - m_PrintDocument.DefaultPageSettings.Margins.Right) * m_DpiX) / 100.0);
+                m_PaperSize.Width = (int)Math.Round((PaperWidth * m_DpiX) / 100.0);
+                m_PaperSize.Height = (int)Math.Round((PaperHeight * m_DpiY) / 100.0);
             }
         }
 
