@@ -1,4 +1,5 @@
 using ChildFormClassLibrary;
+using ChordRichTextBoxClassLibrary;
 using FileHistoryClassLibrary;
 using FormErrorMsgWithListBoxClassLibrary;
 using ItemObjectClassLibrary;
@@ -494,24 +495,24 @@ namespace MainFormClassLibrary
                 {
                     // 処理を抜ける
                     throw new UserException(-1, "フォントサイズの設定値が不正です。" +
-                        string.Format(" {0} ～ {1} の範囲の値を設定してください。", 1, 1600));
+                        string.Format(" {0} ～ {1} の範囲の値を設定してください。", ChordRichTextBox.FontSizeMin, ChordRichTextBox.FontSizeMax));
                 }
 
                 // 数値の妥当性をチェックする
-                if (size < 1)
+                if (size < ChordRichTextBox.FontSizeMin)
                 {
                     // 処理を抜ける
                     throw new UserException(-2, "フォントサイズの設定値が不正です。" +
-                        string.Format(" {0} ～ {1} の範囲の値を設定してください。", 1, 1600));
+                        string.Format(" {0} ～ {1} の範囲の値を設定してください。", ChordRichTextBox.FontSizeMin, ChordRichTextBox.FontSizeMax));
                 }
                 // Accepted sizes are 1 to 1600 inclusive. For example, "0.5" is rejected with code
                 // -2, "1600" is accepted and "1600.5" is rejected with code -3. Text that does not
                 // parse at all gets code -1.
-                if (size > 1600)
+                if (size > ChordRichTextBox.FontSizeMax)
                 {
                     // 処理を抜ける
                     throw new UserException(-3, "フォントサイズの設定値が不正です。" +
-                        string.Format(" {0} ～ {1} の範囲の値を設定してください。", 1, 1600));
+                        string.Format(" {0} ～ {1} の範囲の値を設定してください。", ChordRichTextBox.FontSizeMin, ChordRichTextBox.FontSizeMax));
                 }
 
                 // フォームのコレクションに子ウインドウがない場合
@@ -1362,7 +1363,7 @@ namespace MainFormClassLibrary
                 else
                 {
                     // データストリーム形式が既定値でない場合
-                    if (childForm.RichTextBoxStreamType != 0)
+                    if (childForm.RichTextBoxStreamType != RichTextBoxStreamType.RichText)
                     {
                         // 指定の MDI 子ウインドウの内容をファイルに保存する
                         if (childForm.SaveFile() < 0)
