@@ -1208,10 +1208,9 @@ namespace MainFormClassLibrary
 				m_FileHistory.MaxItems = m_OptionForm.NumOfFileHistory;
 
 				// 音名（外部表記記号）をツールバーに反映する。
-				ChordClassLibrary.AccidentalMark accidentalMarkType = m_OptionForm.AccidentalMark;
 				// The toolbar combo box lists Sharp at index 0 and Flat at index 1. Any other
 				// AccidentalMark value leaves the combo box unchanged.
-				switch ( accidentalMarkType )
+				switch ( m_OptionForm.AccidentalMark )
 				{
 					case ChordClassLibrary.AccidentalMark.Sharp:
 						m_ComboBoxAccidentalMarkInStandardToolStrip.SelectedIndex = 0;
