@@ -1530,13 +1530,13 @@ namespace ChildFormClassLibrary
 		/// true    ： 空文字列。
 		/// false   ： 文字列あり。
 		/// </value>
-		public bool IsFilefNameEmpty
+		public bool IsFileNameEmpty
 		{
 			get
 			{
 				return this.m_ChordRichTextBox.IsFileNameEmpty;
 			} // get
-		} // IsFilefNameEmpty
+		} // IsFileNameEmpty
 		
 		/// <summary>
 		/// 演奏用 SMF ファイル名です。

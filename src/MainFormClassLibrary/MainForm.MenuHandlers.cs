@@ -902,7 +902,7 @@ namespace MainFormClassLibrary
 				}
 
 				// メールファイルが保存されていなければ、スクリプトは作成できない。
-				if ( childForm.IsFilefNameEmpty )
+				if ( childForm.IsFileNameEmpty )
 				{
 					// A script can be made only for a file that has already been saved. The
 					// message also warns that renaming the saved file afterwards requires the
