@@ -789,7 +789,7 @@ namespace ChordRichTextBoxClassLibrary
                 case (int)WindowMessage.WM_MOUSEWHEEL: OnMouseWheel(ref msg); break;
                 case (int)WindowMessage.WM_PAINT: OnPaint(ref msg); break;
 
-                case (int)WindowMessage.WM_IME_STARTCOMPOSITON: WmImeStartComposition(ref msg); break;
+                case (int)WindowMessage.WM_IME_STARTCOMPOSITION: WmImeStartComposition(ref msg); break;
                 case (int)WindowMessage.WM_IME_COMPOSITION: WmImeComposition(ref msg); break;
                 case (int)WindowMessage.WM_IME_ENDCOMPOSITION: WmImeEndComposition(ref msg); break;
 

@@ -87,7 +87,7 @@ namespace User32ApiClassLibrary
     public enum WindowMessage
     {
         WM_PAINT = 0x000F,
-        WM_IME_STARTCOMPOSITON = 0x010D,
+        WM_IME_STARTCOMPOSITION = 0x010D,
         WM_IME_ENDCOMPOSITION = 0x010E,
         WM_IME_COMPOSITION = 0x010F,
         WM_MOUSEWHEEL = 0x020A,
