@@ -2204,7 +2204,7 @@ namespace ChordRichTextBoxClassLibrary
             try
             {
                 if (Font.Name.Equals(strFamilyName) == true) throw new UserException(0);
-                Font = new Font(strFamilyName, Font.Size, FontInfo.GetAvilableFontStyle(strFamilyName, Font.Style));
+                Font = new Font(strFamilyName, Font.Size, FontInfo.GetAvailableFontStyle(strFamilyName, Font.Style));
             }
             catch (UserException e)
             {
@@ -2232,7 +2232,7 @@ namespace ChordRichTextBoxClassLibrary
             try
             {
                 if (Font.Size == fontSize) throw new UserException(0);
-                Font = new Font(Font.Name, fontSize, FontInfo.GetAvilableFontStyle(Font.Name, Font.Style));
+                Font = new Font(Font.Name, fontSize, FontInfo.GetAvailableFontStyle(Font.Name, Font.Style));
             }
             catch (UserException e)
             {
@@ -2260,7 +2260,7 @@ namespace ChordRichTextBoxClassLibrary
             try
             {
                 if (Font.Style == fontStyle) throw new UserException(0);
-                Font = new Font(Font.Name, Font.Size, FontInfo.GetAvilableFontStyle(Font.Name, fontStyle));
+                Font = new Font(Font.Name, Font.Size, FontInfo.GetAvailableFontStyle(Font.Name, fontStyle));
             }
             catch (UserException e)
             {
@@ -2293,7 +2293,7 @@ namespace ChordRichTextBoxClassLibrary
             try
             {
                 if ((Font != null) && Font.Name.Equals(strFamilyName) && (Font.Size == fontSize) && (Font.Bold == fBold) && (Font.Italic == fItalic) && (Font.Underline == fUnderLine)) throw new UserException(0);
-                Font = new Font(strFamilyName, fontSize, FontInfo.GetAvilableFontStyle(strFamilyName, (fBold ? FontStyle.Bold : FontStyle.Regular) | (fItalic ? FontStyle.Italic : FontStyle.Regular) | (fUnderLine ? FontStyle.Underline : FontStyle.Regular)));
+                Font = new Font(strFamilyName, fontSize, FontInfo.GetAvailableFontStyle(strFamilyName, (fBold ? FontStyle.Bold : FontStyle.Regular) | (fItalic ? FontStyle.Italic : FontStyle.Regular) | (fUnderLine ? FontStyle.Underline : FontStyle.Regular)));
             }
             catch (UserException e)
             {
@@ -2382,7 +2382,7 @@ namespace ChordRichTextBoxClassLibrary
                 FontStyle fontStyle = Font.Style;
                 if (fBold) fontStyle |= FontStyle.Bold;
                 else fontStyle &= ~FontStyle.Bold;
-                Font = new Font(Font.Name, Font.Size, FontInfo.GetAvilableFontStyle(Font.Name, fontStyle));
+                Font = new Font(Font.Name, Font.Size, FontInfo.GetAvailableFontStyle(Font.Name, fontStyle));
             }
             catch (UserException e)
             {
@@ -2414,7 +2414,7 @@ namespace ChordRichTextBoxClassLibrary
                 FontStyle fontStyle = Font.Style;
                 if (fItalic) fontStyle |= FontStyle.Italic;
                 else fontStyle &= ~FontStyle.Italic;
-                Font = new Font(Font.Name, Font.Size, FontInfo.GetAvilableFontStyle(Font.Name, fontStyle));
+                Font = new Font(Font.Name, Font.Size, FontInfo.GetAvailableFontStyle(Font.Name, fontStyle));
             }
             catch (UserException e)
             {
@@ -2446,7 +2446,7 @@ namespace ChordRichTextBoxClassLibrary
                 FontStyle fontStyle = Font.Style;
                 if (fUnderLine) fontStyle |= FontStyle.Underline;
                 else fontStyle &= ~FontStyle.Underline;
-                Font = new Font(Font.Name, Font.Size, FontInfo.GetAvilableFontStyle(Font.Name, fontStyle));
+                Font = new Font(Font.Name, Font.Size, FontInfo.GetAvailableFontStyle(Font.Name, fontStyle));
             }
             catch (UserException e)
             {
@@ -2582,7 +2582,7 @@ namespace ChordRichTextBoxClassLibrary
                 {
                     if (!m_TempRichTextBox.SelectionFont.Name.Equals(strFamilyName))
                     {
-                        m_TempRichTextBox.SelectionFont = new Font(strFamilyName, m_TempRichTextBox.SelectionFont.Size, FontInfo.GetAvilableFontStyle(strFamilyName, m_TempRichTextBox.SelectionFont.Style));
+                        m_TempRichTextBox.SelectionFont = new Font(strFamilyName, m_TempRichTextBox.SelectionFont.Size, FontInfo.GetAvailableFontStyle(strFamilyName, m_TempRichTextBox.SelectionFont.Style));
                         nSetFontCount++;
                     }
                     start += nextIndex;
@@ -2717,7 +2717,7 @@ namespace ChordRichTextBoxClassLibrary
                 {
                     if (m_TempRichTextBox.SelectionFont.Size != fontSize)
                     {
-                        m_TempRichTextBox.SelectionFont = new Font(m_TempRichTextBox.SelectionFont.FontFamily, fontSize, FontInfo.GetAvilableFontStyle(m_TempRichTextBox.SelectionFont.FontFamily, m_TempRichTextBox.SelectionFont.Style));
+                        m_TempRichTextBox.SelectionFont = new Font(m_TempRichTextBox.SelectionFont.FontFamily, fontSize, FontInfo.GetAvailableFontStyle(m_TempRichTextBox.SelectionFont.FontFamily, m_TempRichTextBox.SelectionFont.Style));
                         nSetFontCount++;
                     }
                     start += nextIndex;
@@ -2802,7 +2802,7 @@ namespace ChordRichTextBoxClassLibrary
                         FontStyle fontStyle = m_TempRichTextBox.SelectionFont.Style;
                         if (fBold) fontStyle |= FontStyle.Bold;
                         else fontStyle &= ~FontStyle.Bold;
-                        m_TempRichTextBox.SelectionFont = new Font(m_TempRichTextBox.SelectionFont, FontInfo.GetAvilableFontStyle(m_TempRichTextBox.SelectionFont.FontFamily, fontStyle));
+                        m_TempRichTextBox.SelectionFont = new Font(m_TempRichTextBox.SelectionFont, FontInfo.GetAvailableFontStyle(m_TempRichTextBox.SelectionFont.FontFamily, fontStyle));
                         nSetFontCount++;
                     }
                     start += nextIndex;
@@ -2885,7 +2885,7 @@ namespace ChordRichTextBoxClassLibrary
                         FontStyle fontStyle = m_TempRichTextBox.SelectionFont.Style;
                         if (fItalic) fontStyle |= FontStyle.Italic;
                         else fontStyle &= ~FontStyle.Italic;
-                        m_TempRichTextBox.SelectionFont = new Font(m_TempRichTextBox.SelectionFont, FontInfo.GetAvilableFontStyle(m_TempRichTextBox.SelectionFont.FontFamily, fontStyle));
+                        m_TempRichTextBox.SelectionFont = new Font(m_TempRichTextBox.SelectionFont, FontInfo.GetAvailableFontStyle(m_TempRichTextBox.SelectionFont.FontFamily, fontStyle));
                         nSetFontCount++;
                     }
                     start += nextIndex;
@@ -2968,7 +2968,7 @@ namespace ChordRichTextBoxClassLibrary
                         FontStyle fontStyle = m_TempRichTextBox.SelectionFont.Style;
                         if (fUnderLine) fontStyle |= FontStyle.Underline;
                         else fontStyle &= ~FontStyle.Underline;
-                        m_TempRichTextBox.SelectionFont = new Font(m_TempRichTextBox.SelectionFont, FontInfo.GetAvilableFontStyle(m_TempRichTextBox.SelectionFont.FontFamily, fontStyle));
+                        m_TempRichTextBox.SelectionFont = new Font(m_TempRichTextBox.SelectionFont, FontInfo.GetAvailableFontStyle(m_TempRichTextBox.SelectionFont.FontFamily, fontStyle));
                         nSetFontCount++;
                     }
                     start += nextIndex;

@@ -309,7 +309,7 @@ namespace MainFormClassLibrary
 
                 // 指定のフォントを設定する
                 itemFont = new Font(itemString, comboBox.Font.Size,
-                    FontInfo.GetAvilableFontStyle(itemString, FontStyle.Regular));
+                    FontInfo.GetAvailableFontStyle(itemString, FontStyle.Regular));
 
                 // 文字色のブラシを設定する
                 fontBrush = new SolidBrush(e.ForeColor);

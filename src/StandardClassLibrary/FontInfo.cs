@@ -13,11 +13,11 @@ namespace StandardClassLibrary
         /// <param name="strFamilyName">フォントファミリー名</param>
         /// <param name="fontStyle">使いたいスタイル</param>
         /// <returns>使えるスタイル</returns>
-        public static FontStyle GetAvilableFontStyle(string strFamilyName, FontStyle fontStyle)
+        public static FontStyle GetAvailableFontStyle(string strFamilyName, FontStyle fontStyle)
         {
             using (FontFamily fontFamily = new FontFamily(strFamilyName))
             {
-                return GetAvilableFontStyle(fontFamily, fontStyle);
+                return GetAvailableFontStyle(fontFamily, fontStyle);
             }
         }
 
@@ -30,7 +30,7 @@ namespace StandardClassLibrary
         /// fontStyle が使えればそのまま、使えなければ、下線と取り消し線を残したまま、
         /// 標準、太字、斜体、太字斜体の順に、最初に使えるスタイルを返します。
         /// </returns>
-        public static FontStyle GetAvilableFontStyle(FontFamily fontFamily, FontStyle fontStyle)
+        public static FontStyle GetAvailableFontStyle(FontFamily fontFamily, FontStyle fontStyle)
         {
             if (fontFamily.IsStyleAvailable(fontStyle))
             {
