@@ -109,7 +109,7 @@ namespace MainFormClassLibrary
             this.m_ToolMenuSeparator2InMainMenuStrip = new System.Windows.Forms.ToolStripSeparator();
             this.m_OptionMenuItemInMainMenuStrip = new System.Windows.Forms.ToolStripMenuItem();
             this.m_WindowsMenuItemInMainMenuStrip = new System.Windows.Forms.ToolStripMenuItem();
-            this.m_MenuItemMidLayoutCascadeInMainMenuStrip = new System.Windows.Forms.ToolStripMenuItem();
+            this.m_MenuItemMdiLayoutCascadeInMainMenuStrip = new System.Windows.Forms.ToolStripMenuItem();
             this.m_MenuItemMdiLayoutTileHorizontalInMainMenuStrip = new System.Windows.Forms.ToolStripMenuItem();
             this.m_MenuItemMdiLayoutTileVerticalInMainMenuStrip = new System.Windows.Forms.ToolStripMenuItem();
             this.m_MenuItemMdiLayoutArrangeIconsInMainMenuStrip = new System.Windows.Forms.ToolStripMenuItem();
@@ -937,7 +937,7 @@ namespace MainFormClassLibrary
             // m_WindowsMenuItemInMainMenuStrip
             // 
             this.m_WindowsMenuItemInMainMenuStrip.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.m_MenuItemMidLayoutCascadeInMainMenuStrip,
+            this.m_MenuItemMdiLayoutCascadeInMainMenuStrip,
             this.m_MenuItemMdiLayoutTileHorizontalInMainMenuStrip,
             this.m_MenuItemMdiLayoutTileVerticalInMainMenuStrip,
             this.m_MenuItemMdiLayoutArrangeIconsInMainMenuStrip,
@@ -947,11 +947,11 @@ namespace MainFormClassLibrary
             this.m_WindowsMenuItemInMainMenuStrip.Name = "m_WindowsMenuItemInMainMenuStrip";
             this.m_WindowsMenuItemInMainMenuStrip.Text = "ウィンドウ(&W)";
             // 
-            // m_MenuItemMidLayoutCascadeInMainMenuStrip
+            // m_MenuItemMdiLayoutCascadeInMainMenuStrip
             // 
-            this.m_MenuItemMidLayoutCascadeInMainMenuStrip.Name = "m_MenuItemMidLayoutCascadeInMainMenuStrip";
-            this.m_MenuItemMidLayoutCascadeInMainMenuStrip.Text = "重ねて表示(&C)";
-            this.m_MenuItemMidLayoutCascadeInMainMenuStrip.Click += new System.EventHandler(this.MenuItemMidLayoutCascadeInMainMenuStrip_Click);
+            this.m_MenuItemMdiLayoutCascadeInMainMenuStrip.Name = "m_MenuItemMdiLayoutCascadeInMainMenuStrip";
+            this.m_MenuItemMdiLayoutCascadeInMainMenuStrip.Text = "重ねて表示(&C)";
+            this.m_MenuItemMdiLayoutCascadeInMainMenuStrip.Click += new System.EventHandler(this.MenuItemMdiLayoutCascadeInMainMenuStrip_Click);
             // 
             // m_MenuItemMdiLayoutTileHorizontalInMainMenuStrip
             // 

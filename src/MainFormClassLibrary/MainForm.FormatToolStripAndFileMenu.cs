@@ -1174,7 +1174,7 @@ namespace MainFormClassLibrary
             bool activeFormIsExist = activeForm != null;
 
             // メインメニューストリップ、各メニュー項目を更新する
-            m_MenuItemMidLayoutCascadeInMainMenuStrip.Enabled = activeFormIsExist;
+            m_MenuItemMdiLayoutCascadeInMainMenuStrip.Enabled = activeFormIsExist;
             m_MenuItemMdiLayoutTileHorizontalInMainMenuStrip.Enabled = activeFormIsExist;
             m_MenuItemMdiLayoutTileVerticalInMainMenuStrip.Enabled = activeFormIsExist;
             m_MenuItemCloseAllWindowInMainMenuStrip.Enabled = activeFormIsExist;

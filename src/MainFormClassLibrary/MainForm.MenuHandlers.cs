@@ -1567,7 +1567,7 @@ namespace MainFormClassLibrary
 		/// <summary>
 		/// [重ねて表示 (&C)] メニューのイベントハンドラ
 		/// </summary>
-		private void MenuItemMidLayoutCascadeInMainMenuStrip_Click( object sender, EventArgs e )
+		private void MenuItemMdiLayoutCascadeInMainMenuStrip_Click( object sender, EventArgs e )
 		{
 			LayoutMdi( MdiLayout.Cascade );
 		}

@@ -200,7 +200,7 @@ namespace MainFormClassLibrary
         private System.Windows.Forms.ToolStripStatusLabel m_LineNoLabelInStatusStrip;
         private System.Windows.Forms.ToolStripStatusLabel m_ColumnLabelInStatusStrip;
         private System.Windows.Forms.ToolStripMenuItem m_WindowsMenuItemInMainMenuStrip;
-        private System.Windows.Forms.ToolStripMenuItem m_MenuItemMidLayoutCascadeInMainMenuStrip;
+        private System.Windows.Forms.ToolStripMenuItem m_MenuItemMdiLayoutCascadeInMainMenuStrip;
         private System.Windows.Forms.ToolStripSeparator m_WindowsMenuSeparator1InMainMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem m_MenuItemMdiLayoutTileHorizontalInMainMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem m_MenuItemMdiLayoutTileVerticalInMainMenuStrip;
