@@ -1346,7 +1346,7 @@ namespace MainFormClassLibrary
 				// The discard warning is shown only when the MIDI player's accompaniment is
 				// enabled and its SMF has not been saved. It is asked either for a chord-track
 				// document, or when the player is set to start after creation.
-				if ( m_MidiPlayerParentForm.EnabledAccompConponents && ! m_MidiPlayerParentForm.IsSmfSaved )
+				if ( m_MidiPlayerParentForm.EnabledAccompComponents && ! m_MidiPlayerParentForm.IsSmfSaved )
 				{
 					if ( ActiveMdiChild.ContainsChordTrack() )
 					{

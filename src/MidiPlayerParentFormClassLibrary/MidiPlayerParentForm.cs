@@ -53,7 +53,7 @@ namespace MidiPlayerParentFormClassLibrary
         /// <summary>
         /// アレンジデータが読み込まれているかどうかです。
         /// </summary>
-        public bool EnabledAccompConponents
+        public bool EnabledAccompComponents
         {
             get { return m_AccompListView.Items.Count > 0; }
         }
@@ -226,8 +226,8 @@ namespace MidiPlayerParentFormClassLibrary
         /// </summary>
         public void UpdateClientRect()
         {
-            m_LabelAccompList.Enabled = EnabledAccompConponents;
-            m_AccompListView.Enabled = EnabledAccompConponents;
+            m_LabelAccompList.Enabled = EnabledAccompComponents;
+            m_AccompListView.Enabled = EnabledAccompComponents;
             m_SaveButton.Enabled = m_AccompListView.SelectedItems.Count > 0;
         }
 

@@ -151,7 +151,7 @@ namespace Project.Tests
             Assert.True(player.IsSmfSaved);
 
             player.Show(null, "Song", astrOld, "Style");
-            Assert.True(player.EnabledAccompConponents);
+            Assert.True(player.EnabledAccompComponents);
             Assert.False(player.IsSmfSaved);
 
             player.Show(null, "Song", astrNew, "Style");
