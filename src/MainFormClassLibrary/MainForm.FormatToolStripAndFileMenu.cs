@@ -1507,13 +1507,13 @@ namespace MainFormClassLibrary
                 for (int i = 0; i < this.MdiChildren.Length; i++)
                 {
                     // 現在選択中の MDI 子ウィンドウの内容が更新されたら
-                    ChildForm MdiChild = this.MdiChildren[i] as ChildForm;
+                    ChildForm childForm = this.MdiChildren[i] as ChildForm;
                     // Children that are not ChildForm, or have no unsaved changes, are skipped.
-                    if (MdiChild != null && MdiChild.Modified)
+                    if (childForm != null && childForm.Modified)
                     {
                         // 現在選択中のMDI子ウィンドウに保存されている内容をファイルに上書き
                         // 保存する
-                        int rtn = Save(MdiChild);
+                        int rtn = Save(childForm);
                         
                         // すべてを上書き保存できなかった
                         if (rtn <= 0)
