@@ -151,7 +151,7 @@ namespace MainFormClassLibrary
             this.m_ButtonVisibleLineOfPaperWidthInStandardToolStrip = new System.Windows.Forms.ToolStripButton();
             this.m_Separator6InStandardToolStrip = new System.Windows.Forms.ToolStripSeparator();
             this.m_ZoomComboBoxInStandardToolStrip = new System.Windows.Forms.ToolStripComboBox();
-            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.m_Separator16InStandardToolStrip = new System.Windows.Forms.ToolStripSeparator();
             this.m_ButtonCreateScriptInStandardToolStrip = new System.Windows.Forms.ToolStripButton();
             this.m_Separator3InStandardToolStrip = new System.Windows.Forms.ToolStripSeparator();
             this.m_Sharp3ButtonInStandardToolStrip = new System.Windows.Forms.ToolStripButton();
@@ -1092,7 +1092,7 @@ namespace MainFormClassLibrary
             this.m_ButtonVisibleLineOfPaperWidthInStandardToolStrip,
             this.m_Separator6InStandardToolStrip,
             this.m_ZoomComboBoxInStandardToolStrip,
-            this.toolStripSeparator1,
+            this.m_Separator16InStandardToolStrip,
             this.m_ButtonCreateScriptInStandardToolStrip,
             this.m_Separator3InStandardToolStrip,
             this.m_Sharp3ButtonInStandardToolStrip,
@@ -1274,9 +1274,9 @@ namespace MainFormClassLibrary
             this.m_ZoomComboBoxInStandardToolStrip.SelectedIndexChanged += new System.EventHandler(this.ZoomComboBoxInStandardToolStrip_SelectedIndexChanged);
             this.m_ZoomComboBoxInStandardToolStrip.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ZoomComboBoxInStandardToolStrip_KeyDown);
             // 
-            // toolStripSeparator1
+            // m_Separator16InStandardToolStrip
             // 
-            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.m_Separator16InStandardToolStrip.Name = "m_Separator16InStandardToolStrip";
             // 
             // m_ButtonCreateScriptInStandardToolStrip
             // 

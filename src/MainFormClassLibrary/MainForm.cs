@@ -365,7 +365,7 @@ namespace MainFormClassLibrary
         private System.Windows.Forms.ToolStripMenuItem m_MenuItemKeyWordProductNameInMainMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem m_MenuItemKeyWordBuyerMailAddressInMainMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem m_MenuItemKeyWordSellerMailAddressInMainMenuStrip;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripSeparator m_Separator16InStandardToolStrip;
         private System.Windows.Forms.ToolStripButton m_ButtonCreateScriptInStandardToolStrip;
         private System.Windows.Forms.ToolStripMenuItem m_MenuItemUserRegistrationInMainMenuStrip;
 
