@@ -36,8 +36,8 @@ namespace FormCreateFileWizardClassLibrary
             this.m_NumericUpDownInsertTempo.Minimum = ChordRichTextBoxClassLibrary.TextMidi.MinimumTempo;
             this.m_NumericUpDownInsertTempo.Maximum = ChordRichTextBoxClassLibrary.TextMidi.MaximumTempo;
 
-            // Keep this label in step with Maximum above; the two are set separately.
-            this.m_LabelTempoRange.Text = string.Format("( 1 ～ {0} )", ChordRichTextBoxClassLibrary.TextMidi.MaximumTempo);
+            // The label shows the same limits as Minimum and Maximum above.
+            this.m_LabelTempoRange.Text = string.Format("( {0} ～ {1} )", ChordRichTextBoxClassLibrary.TextMidi.MinimumTempo, ChordRichTextBoxClassLibrary.TextMidi.MaximumTempo);
         }
 
         private void InitializeNumericUpDownInsertTracks()
